@@ -9,6 +9,7 @@ public class Constants
     public const double GAME_SPEED = 25;
 
     public const int LEVEL_STEPS = 50;
+    public const double TIME_FACTOR_STEP = 0.2;
 
     public enum Colors
     {
