@@ -184,7 +184,7 @@ namespace ConsoleGames.Games
             {
 				Console.WriteLine("WTF??");
             }
-			return PathAsText;
+			return PathAsText.Replace('\\', Path.DirectorySeparatorChar);
 		}
 		
 		private static int NumberOfChar(string here, char ThisChar)

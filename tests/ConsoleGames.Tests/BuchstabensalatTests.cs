@@ -1,0 +1,33 @@
+using System.Reflection;
+using ConsoleGames.Games;
+
+namespace ConsoleGames.Tests;
+
+public class BuchstabensalatTests
+{
+    private static object? Call(string method, object argument) =>
+        typeof(Buchstabensalat).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Static)!.Invoke(null, new[] { argument });
+
+    [Fact]
+    public void Level_NamesAWordFileThatOpensFromTheOutputFolder()
+    {
+        string outputFolder = Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "src", "ConsoleGames", "bin", "Debug", "net10.0");
+        for (int level = 1; level <= 7; level++)
+        {
+            string file = Path.GetFullPath(Path.Combine(outputFolder, (string)Call("Level", level)!));
+            Assert.True(File.Exists(file), file);
+            foreach (string word in File.ReadAllText(file).Split('\n'))
+            {
+                Assert.True(word.Trim().ToUpper().Distinct().Count() >= 2, $"level {level}: '{word}'");
+            }
+        }
+    }
+
+    [Fact]
+    public void Switch_SwapsTwoPositionsAndAsksAgainOutOfRange()
+    {
+        string output = ConsoleScript.Run("0\nx\n3\n4\n1\n", () => Assert.Equal("CBA", Call("Switch", "ABC")));
+
+        Assert.Equal(3, output.Split("Try Again").Length - 1);
+    }
+}
