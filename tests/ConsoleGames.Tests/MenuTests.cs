@@ -31,24 +31,8 @@ public class MenuTests
         }
     }
 
-    private static string RunMenu(string input, params Game[] games)
-    {
-        TextReader oldIn = Console.In;
-        TextWriter oldOut = Console.Out;
-        var output = new StringWriter();
-        try
-        {
-            Console.SetIn(new StringReader(input));
-            Console.SetOut(output);
-            Program.Run(games);
-        }
-        finally
-        {
-            Console.SetIn(oldIn);
-            Console.SetOut(oldOut);
-        }
-        return output.ToString();
-    }
+    private static string RunMenu(string input, params Game[] games) =>
+        ConsoleScript.Run(input, () => Program.Run(games));
 
     [Fact]
     public void Menu_ListsEveryGame_PlaysTheChosenOneAndEndsOnZero()
