@@ -19,8 +19,8 @@ namespace ConsoleGames.Games2023Org
     
     {
         /// <summary>
-        /// Road width per level, indexed directly by the level number, so level 1 picks 12 and
-        /// level 0 picks 15; a smaller value gives a narrower road.
+        /// Road width per level, indexed by level - 1, so level 1 picks 15 and level 4 picks 5; a
+        /// smaller value gives a narrower road.
         /// </summary>
         private  int[] levelBundary = new int[4] { 15, 12, 10, 5 };
         public override string Name { get => "CarGame"; }
@@ -49,8 +49,8 @@ namespace ConsoleGames.Games2023Org
             int carVelocity = 0;
             bool gameRunning = true;
             int score = 0;
-            int leftEdge1 = levelBundary[level];
-            // Centres the road: for level 1, (50 - 12) / 2 = 19 gives leftEdge 19, and 19 + 12 + 1
+            int leftEdge1 = levelBundary[level - 1];
+            // Centres the road: for level 2, (50 - 12) / 2 = 19 gives leftEdge 19, and 19 + 12 + 1
             // = 32 gives rightEdge, so columns 19 to 32 are open road, the edge columns included.
             int leftEdge = (weight-leftEdge1)/2;
             int rightEdge = leftEdge + leftEdge1 + 1;
@@ -113,8 +113,7 @@ namespace ConsoleGames.Games2023Org
             levelResult.LevelCompleted = levelcomplet;
             levelResult.Level = level;
             levelResult.Points = score;
-            // fin throws for level 3 or higher, so for those levels Play ends with an exception
-            // after the end screen instead of returning levelResult.
+            // fin throws only for a level that has no road width in levelBundary.
             fin (level,levelBundary);
 
             return levelResult;
@@ -435,9 +434,9 @@ static void removePlayerprevious( int carPosition,int height, int carVelocity)
 //Aufgabe: um der Fehlermeldung von Arrayindexoutofboudsexception zu verhindern
     static void fin(int level,int[] levelBundary){
 
-        // Throws a plain Exception for any level of 3 or more and returns quietly for lower
-        // levels.
-        if (level >=3 || level> levelBundary.Length )
+        // Throws a plain Exception for a level outside 1 to levelBundary.Length and returns
+        // quietly for the others.
+        if (level < 1 || level> levelBundary.Length )
         {
             throw new Exception();
         }

@@ -1,7 +1,7 @@
 /*
  * Runs an endless road animation in the console, where a list holds one road-centre column per
- * screen row. Play starts every row at the middle column, then loops forever: it redraws, shifts
- * the road by one row and sleeps. Each shift adds a new centre near the previous one and drops the
+ * screen row. Play starts every row at the middle column, then loops until Escape is pressed: it
+ * redraws, shifts the road by one row and sleeps. Each shift adds a new centre near the previous one and drops the
  * oldest, so the road scrolls. A second updater can instead extend the road with whole runs of
  * offsets.
  */
@@ -98,7 +98,12 @@ namespace ConsoleGames.GamesJalvolia2024
                 Display(street, nx, ny, streetWidth);
                 UpdateStreetRandom(street, streetWidth, nx, ny);
                 Thread.Sleep(delay);
+                if (Console.KeyAvailable && Console.ReadKey(true).Key == ConsoleKey.Escape)
+                {
+                    break;
+                }
             }
+            return new Score { Level = level };
         }
 
         /// <summary>

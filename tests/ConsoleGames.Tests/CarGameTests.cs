@@ -1,0 +1,60 @@
+using System.Reflection;
+using ConsoleGames.Games2023Org;
+using ConsoleGames.GamesJalvolia2024;
+
+namespace ConsoleGames.Tests;
+
+public class CarGameTests
+{
+    private static object? Call(object game, string method, params object[] arguments)
+    {
+        try
+        {
+            return game.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance)!.Invoke(game, arguments);
+        }
+        catch (TargetInvocationException e)
+        {
+            throw e.InnerException!;
+        }
+    }
+
+    [Fact]
+    public void CarGame_EveryLevelHasARoadWidthAndEndsWithoutThrowing()
+    {
+        var game = new CarGame();
+        var widths = (int[])typeof(CarGame).GetField("levelBundary", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(game)!;
+
+        for (int level = 1; level <= game.LevelMax; level++)
+        {
+            Call(game, "fin", level, widths);
+        }
+        Assert.Throws<Exception>(() => Call(game, "fin", 0, widths));
+        Assert.Throws<Exception>(() => Call(game, "fin", game.LevelMax + 1, widths));
+    }
+
+    [Fact]
+    public void CarGame_LevelIsCompletedFromFivePoints()
+    {
+        var game = new CarGame();
+        Assert.False((bool)Call(game, "levelcomplete", true, 4)!);
+        Assert.True((bool)Call(game, "levelcomplete", false, 5)!);
+    }
+
+    [Fact]
+    public void CarGameJalvolia2024_RoadMovesOneColumnAtMostAndStaysOnScreen()
+    {
+        var game = new CarGameJalvolia2024();
+        var street = Enumerable.Repeat(6, 40).ToList();
+
+        ConsoleScript.Run("", () =>
+        {
+            for (int i = 0; i < 200; i++)
+            {
+                int previous = street[39];
+                Call(game, "UpdateStreetRandom", street, 10, 100, 40);
+                Assert.Equal(40, street.Count);
+                Assert.InRange(street[39], Math.Max(6, previous - 1), previous + 1);
+            }
+        });
+    }
+}
