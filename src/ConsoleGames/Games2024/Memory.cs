@@ -11,7 +11,7 @@ namespace ConsoleGames.Games2024
         }
         public override string Description
         {
-            get { return "Find all pairs as fast as possible, use wasd to move to a card and turn it with enter. (game doesn't work yet :(( )"; }
+            get { return "Find all pairs as fast as possible, use wasd to move to a card and turn it with enter."; }
         }
 
         public override string Rules
@@ -121,13 +121,13 @@ namespace ConsoleGames.Games2024
                 BackOfCard, HatCard, flagpolishCard, flagDanishCard, swissCard, switzerlandCard, swedenCard, cameroonCard, lebanonCard, canadaCard, FSqueryCard, FnarquCard, FnarqabCard, FnarqanCard, FnarqaedCard,
                 FnarqadCard, FzSquareCard, HighSquareCard
             };
-            string[][] firstlevelcards2 = { CoveredCard, CoveredCard, CoveredCard, CoveredCard, CoveredCard, CoveredCard, CoveredCard, CoveredCard, CoveredCard, CoveredCard, CoveredCard, CoveredCard,
-            CoveredCard, CoveredCard, CoveredCard,CoveredCard, CoveredCard,CoveredCard};
 
 
             var cardpositions = randomPositions(level);
             int[,] cardPositions = cardpositions.Item1;
             int size = cardpositions.Item2;
+            string[][] firstlevelcards2 = new string[size * size][];
+            Array.Fill(firstlevelcards2, CoveredCard);
 
 
             while (true)
@@ -157,6 +157,13 @@ namespace ConsoleGames.Games2024
                 // check for success
                 CheckforSuccess(cardPositions, posx, posy, firstposx, firstposy, ref firstlevelcards2, levelcards, size, ref success);
 
+                // show both cards of a mismatch until a key is pressed
+                if (!success)
+                {
+                    paint(levelcards[cardPositions[firstposx, firstposy]], firstposx, firstposy);
+                    Console.ReadKey(true);
+                }
+
                 // view again
 
                 UpgradedView(posx, posy, "accept", size, cardPositions, ref firstlevelcards2, ref levelcards , success);
@@ -177,6 +184,7 @@ namespace ConsoleGames.Games2024
                 score.LevelCompleted = false;
             }
             score.Points = counter;
+            score.Level = level;
             return score;
         }
 
@@ -187,25 +195,25 @@ namespace ConsoleGames.Games2024
             int size=0;
             int[] numbers;
             int number_count = 0;
-            if (level == 0)
+            if (level == 1)
             {
                 size = 2;
                 numbers = new int[] { 0, 1 };
 
             }
-            else if (level == 1)
+            else if (level == 2)
             {
                 size = 4;
                 numbers = new int[] { 0, 1, 2, 3, 4, 5, 6, 7 };
             }
-            else if (level == 2)
+            else if (level == 3)
             {
                 size = 6;
                 numbers = new int[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17 };
             }
             else
             {
-                // Throw an exception if level is not 0, 1, or 2
+                // Throw an exception if level is not 1, 2, or 3
                 throw new ArgumentException("Invalid level");
             }
 
