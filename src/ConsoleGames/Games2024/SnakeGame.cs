@@ -68,6 +68,11 @@ namespace ConsoleGames.Games2024
 
             int scoreValue = 0;
             int[] amountOfApples = new int[]{5, 10, 15, 1};
+            bool ghostHit = false;
+            collectedApples = 0;
+            isEndlessMode = false;
+            currentDirection = "right";
+            nextDirection = "right";
 
             if (level > LevelMax)
 				level = LevelMax;
@@ -111,8 +116,9 @@ namespace ConsoleGames.Games2024
                         else
                         {
                             playerScores.LevelCompleted = false;
-                            break;
                         }
+                        ghostHit = true;
+                        break;
                     }
 
                     if (objects.Count == 0)
@@ -123,7 +129,7 @@ namespace ConsoleGames.Games2024
 						scoreValue++;
                         DisplayScore(scoreValue);
 
-                        if (collectedApples >= amountOfApples[level - 1])
+                        if (IsLevelCompleted(level, amountOfApples))
                         { 	
 							if(level == LevelMax && !isEndlessMode)
                             {
@@ -133,6 +139,7 @@ namespace ConsoleGames.Games2024
                             else
                             {
 								playerScores.LevelCompleted = true;
+								level++;
 								DisplayLevelCompleted();
 								System.Threading.Thread.Sleep(2000);
 							}
@@ -150,7 +157,7 @@ namespace ConsoleGames.Games2024
 
                     System.Threading.Thread.Sleep(temporarySpeed);		
                 }
-                if (!playerScores.LevelCompleted && !isEndlessMode)
+                if (ghostHit)
 				{
 					DisplayGameOver(scoreValue);
 					Console.ReadKey();
@@ -159,7 +166,7 @@ namespace ConsoleGames.Games2024
             }
 
             playerScores.Points = scoreValue;
-            playerScores.Level = LevelMax;
+            playerScores.Level = level;
 
             return playerScores;
         }
@@ -455,8 +462,8 @@ namespace ConsoleGames.Games2024
                 {
                     //remove the apple
                     objects.Remove(obj);
-                    //add a new element to the snake
-                    snakepos.Add(new int[] { -1, -1 });
+                    //add a new element to the snake, a copy of its last one
+                    snakepos.Add(new int[] { snakepos[snakepos.Count - 1][0], snakepos[snakepos.Count - 1][1] });
                     score++; // point for the player
                     return true; // Return as soon as a collision is found
                 }
@@ -471,6 +478,12 @@ namespace ConsoleGames.Games2024
                 }
             }
             return true;
+        }
+
+        // Prüft, ob die Äpfel des Levels gesammelt sind; im Endlosmodus endet kein Level mehr
+        private bool IsLevelCompleted(int level, int[] amountOfApples)
+        {
+            return !isEndlessMode && collectedApples >= amountOfApples[level - 1];
         }
 
         // Überprüft, ob die angegebene Richtung entgegengesetzt zur aktuellen Richtung der Schlange ist
