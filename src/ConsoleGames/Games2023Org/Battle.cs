@@ -105,6 +105,10 @@ namespace ConsoleGames.Games2023Org
                     playermagicattack, ref PlayerAttackCount, ref playerDefense, ref isDefending,
                     ref isDefenseMagic, ref HealthPotionsLeft, ref ManaPotionsLeft, ref isAttackMagic, level, ref AttackMagicCounter,
                     ref DefenseMagicCounter, levelStartingPlayerHP);
+                if (playerhp <= 0)
+                {
+                    break;
+                }
                 if (enemyhp <= 0)
                 {
                     score.LevelCompleted = true;
@@ -308,7 +312,7 @@ namespace ConsoleGames.Games2023Org
                 ReadKey(true);
                 WriteLine("thank you for playing!!!");
                 ReadKey(true);
-                Environment.Exit(0);
+                return;
 
 
 
@@ -626,7 +630,9 @@ namespace ConsoleGames.Games2023Org
 
                 else if (choice == "q")
                 {
-                    Environment.Exit(0);
+                    // quitting ends this battle as lost
+                    playerhp = 0;
+                    break;
                 }
                 else
                 {
