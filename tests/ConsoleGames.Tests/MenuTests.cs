@@ -35,6 +35,20 @@ public class MenuTests
         ConsoleScript.Run(input, () => Program.Run(games));
 
     [Fact]
+    public void Main_ListsEachGameOfTheCollectionOnce()
+    {
+        string output = ConsoleScript.Run("0\n", Program.Main);
+
+        string[] names = { "Buchstabensalat", "DartsJalvolia", "Asteroids Game", "Breakout", "CarGame", "Car Game Jalvolia 2023",
+            "Memory", "Simon Says", "Snake", "The Supermarket Experience", "Labyrinth" };
+        for (int i = 0; i < names.Length; i++)
+        {
+            Assert.Contains($"{i + 1}. {names[i]} (", output);
+        }
+        Assert.DoesNotContain($"{names.Length + 1}. ", output);
+    }
+
+    [Fact]
     public void Menu_ListsEveryGame_PlaysTheChosenOneAndEndsOnZero()
     {
         var first = new ScriptedGame("First", true, 7);
