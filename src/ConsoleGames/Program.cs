@@ -55,8 +55,11 @@ public class Program
                 return;
             }
 
+            Console.Clear();
             Score score = chosen.Play(level.Value);
             Console.ResetColor();
+            Console.CursorVisible = true;
+            Console.Clear();
             Console.WriteLine($"Points: {score.Points}, Level: {score.Level}, Completed: {score.LevelCompleted}");
             if (chosen.HighScore == null
                 || (chosen.TheHigherTheBetter ? score.Points > chosen.HighScore.Points : score.Points < chosen.HighScore.Points))
