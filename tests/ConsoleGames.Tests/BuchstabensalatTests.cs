@@ -24,6 +24,17 @@ public class BuchstabensalatTests
     }
 
     [Fact]
+    public void Shuffle_NeverHandsBackTheWordUnchanged()
+    {
+        for (int i = 0; i < 200; i++)
+        {
+            string shuffled = (string)Call("Shuffle", "ABC")!;
+            Assert.NotEqual("ABC", shuffled);
+            Assert.Equal("ABC", string.Concat(shuffled.Order()));
+        }
+    }
+
+    [Fact]
     public void Switch_SwapsTwoPositionsAndAsksAgainOutOfRange()
     {
         string output = ConsoleScript.Run("0\nx\n3\n4\n1\n", () => Assert.Equal("CBA", Call("Switch", "ABC")));

@@ -47,8 +47,7 @@ namespace ConsoleGames.Games
 			Random random = new Random();
 			int randomlyChoosen = random.Next(0, current_level.Length);
 			string wordToGuess = current_level[randomlyChoosen].Trim().ToUpper();
-			// The shuffle can return the word unchanged, in which case the loop below never runs
-			// and the score has 0 points.
+			// The shuffle never returns the word unchanged, so at least one move is needed.
 			string scrambledWord = Shuffle(wordToGuess);
             // Reset before start
             int counter = 0;
@@ -129,7 +128,7 @@ namespace ConsoleGames.Games
 		/// <summary>
 		/// Sorts the letters by a random true/false key. OrderBy is stable, so letters keyed false
 		/// keep their order and come before those keyed true. For "HALLO" with keys true, false,
-		/// false, true, false the result is "ALOHL".
+		/// false, true, false the result is "ALOHL". A result equal to the word is shuffled again.
 		/// </summary>
 		private static string Shuffle(string str)
 		{
@@ -140,7 +139,7 @@ namespace ConsoleGames.Games
 										   select c).ToArray());
 			
 			
-				return shuffledword;
+				return shuffledword == str ? Shuffle(str) : shuffledword;
 				
 			
 	
