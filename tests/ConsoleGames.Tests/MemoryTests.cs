@@ -44,6 +44,11 @@ public class MemoryTests
         Assert.Same(Faces[0], cards[0]);
         Assert.Same(Faces[0], cards[3]);
         Assert.Same(Covered, cards[1]);
+
+        object?[] sameCard = { Board, 1, 0, 1, 0, cards, Faces, 2, true };
+        Call("CheckforSuccess", sameCard);
+        Assert.False((bool)sameCard[8]!);
+        Assert.Same(Covered, cards[1]);
     }
 
     [Fact]

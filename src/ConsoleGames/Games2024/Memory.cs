@@ -128,6 +128,7 @@ namespace ConsoleGames.Games2024
             int size = cardpositions.Item2;
             string[][] firstlevelcards2 = new string[size * size][];
             Array.Fill(firstlevelcards2, CoveredCard);
+            UpgradedView(posx, posy, "accept", size, cardPositions, ref firstlevelcards2, ref levelcards, success);
 
 
             while (true)
@@ -293,7 +294,8 @@ namespace ConsoleGames.Games2024
 
         private void CheckforSuccess(int[,] cardpositions, int PlayerPositionX, int PlayerPositionY, int FirstPlayerPositionX, int FirstPlayerPositionY, ref string[][] cards, string[][] firstcards, int size, ref bool success)
         {
-            if (firstcards[cardpositions[PlayerPositionX, PlayerPositionY]] == firstcards[cardpositions[FirstPlayerPositionX, FirstPlayerPositionY]])
+            if ((PlayerPositionX != FirstPlayerPositionX || PlayerPositionY != FirstPlayerPositionY)
+                && firstcards[cardpositions[PlayerPositionX, PlayerPositionY]] == firstcards[cardpositions[FirstPlayerPositionX, FirstPlayerPositionY]])
             {
                 success = true;
                 cards[PlayerPositionX + (PlayerPositionY * size)] = firstcards[cardpositions[PlayerPositionX, PlayerPositionY]];
