@@ -41,6 +41,30 @@ public class CarGameTests
     }
 
     [Fact]
+    public void CarGame_CrashesOnlyOnRoadsideOfTheCarsOwnRow()
+    {
+        var game = new CarGame();
+        // Level 1: road width 15 gives the open columns 17 to 33, as Play computes them.
+        var scene = (char[,])Call(game, "road", 50, 50, 17, 33, new char[50, 50])!;
+        // The curves move the edges on until column 25, open on the car's row, lies outside them.
+        object[] curve = { 50, 17, 33, scene };
+        do
+        {
+            Call(game, "linkskurve", curve);
+            Call(game, "rechtskurve", curve);
+        }
+        while ((int)curve[1] <= 25 && 25 <= (int)curve[2]);
+
+        object[] onRoad = { 25, scene, 50, true };
+        Call(game, "eveluateTheSituation", onRoad);
+        Assert.True((bool)onRoad[3]);
+
+        object[] roadside = { 16, scene, 50, true };
+        Call(game, "eveluateTheSituation", roadside);
+        Assert.False((bool)roadside[3]);
+    }
+
+    [Fact]
     public void CarGameJalvolia2024_RoadMovesOneColumnAtMostAndStaysOnScreen()
     {
         var game = new CarGameJalvolia2024();

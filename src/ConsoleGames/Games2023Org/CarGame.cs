@@ -1,7 +1,7 @@
 /*
  * Runs one round of a text driving game. Play builds a 50 by 50 character grid holding a road
  * band, then loops frame by frame: it rewrites the top rows of the grid by shifting the road edges
- * left and then right by random counts, repaints the whole grid, checks the car against the edges,
+ * left and then right by random counts, repaints the whole grid, checks the car against the road,
  * reads a key, and draws the car on the bottom row. The grid and both edge values are passed
  * between the helpers through ref parameters, so each helper works from the edges the previous one
  * left behind. The loop ends on a collision or on Escape. The end screen then shows the score, and
@@ -75,9 +75,9 @@ namespace ConsoleGames.Games2023Org
                 linkskurve(weight, ref leftEdge, ref rightEdge, ref scene);
                 rechtskurve(weight, ref leftEdge, ref rightEdge, ref scene);
                 DisplayScene(scene, height, weight);
-                // The collision test runs before the key is read, so it compares the car's
-                // position from the previous frame with the edges the curves just moved.
-                eveluateTheSituation(carPosition, leftEdge, rightEdge, ref gameRunning);
+                // The collision test runs before the key is read, so it checks the car's
+                // position from the previous frame against the road on the car's own row.
+                eveluateTheSituation(carPosition, scene, height, ref gameRunning);
                 movement(weight, ref carVelocity, ref carPosition, ref gameRunning);    
                 removePlayerprevious(carPosition, height, carVelocity);
                 // Runs after DisplayScene has cleared and repainted the grid, so the car symbols
@@ -128,7 +128,7 @@ namespace ConsoleGames.Games2023Org
             Console.WriteLine();  
             Console.WriteLine("Stay on the road!");
             Console.WriteLine ();
-            Console.WriteLine("Use A, W or left and right arrows to control your car.");
+            Console.WriteLine("Use A, D or left and right arrows to control your car.");
             Console.WriteLine();
             Console.WriteLine("Press any buttom");
             // Blocks until one key is pressed, so the first frame starts only when the player is
@@ -150,8 +150,8 @@ namespace ConsoleGames.Games2023Org
                 {
                     
                    // Columns strictly outside leftEdge..rightEdge become roadside dots, and the
-                   // edge columns stay blank, which matches the inclusive test in
-                   // eveluateTheSituation.
+                   // edge columns stay blank, so eveluateTheSituation lets the car stand on
+                   // them.
                    if (x < leftEdge||x>rightEdge){
                       
                         //was man sehen soll
@@ -354,11 +354,11 @@ static void linkskurve(int width, ref int leftEdge, ref int rightEdge, ref char[
 //---------------------------------------------------------------------------------
 //Aufgabe:ist man noch auf der Strasse?
 //wir pruffen ob das auto sich ausserhalb den Strassenrand überschritten hat.
-static void eveluateTheSituation(int carPosition, int leftEdge, int rightEdge, ref bool gameRunning){
+static void eveluateTheSituation(int carPosition, char[,] scene, int height, ref bool gameRunning){
     
-    // Only a position strictly left of leftEdge or strictly right of rightEdge ends the run, and
-    // the edges compared are the ones left by the last curve step.
-    if (carPosition<leftEdge || carPosition>rightEdge){
+    // The car stands on the bottom row, which only road() writes: the run ends when its cell
+    // there is roadside.
+    if (scene[height - 1, carPosition] == '.'){
             gameRunning = false;
             
             
