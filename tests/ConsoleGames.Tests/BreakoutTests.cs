@@ -96,4 +96,16 @@ public class BreakoutTests
         Assert.False(goesOn);
         Assert.Equal(35, MoveBall.ballCurrentpoint[1]);
     }
+
+    [Fact]
+    public void MoveBall_FollowsTheDiagonalWithBothComponentsNegative()
+    {
+        PutBall(20, 20, -4, -4);
+        for (int i = 0; i < 20 && !(MoveBall.buffervector[0] == -4 && MoveBall.buffervector[1] == -4); i++)
+        {
+            MoveBall.CalcBuffervector();
+            Assert.InRange(MoveBall.ballCurrentpoint[0] - MoveBall.ballCurrentpoint[1], -1, 1);
+        }
+        Assert.Equal(new[] { 16, 16 }, MoveBall.ballCurrentpoint);
+    }
 }

@@ -41,4 +41,31 @@ public class BuchstabensalatTests
 
         Assert.Equal(3, output.Split("Try Again").Length - 1);
     }
+
+    [Fact]
+    public void Play_ChoosesNoBlankLineOfTheWordFile()
+    {
+        // Play opens ..\..\..\Games\Buchstabensalat\Level1.txt from the working folder.
+        string root = Directory.CreateTempSubdirectory().FullName;
+        string work = Directory.CreateDirectory(Path.Combine(root, "a", "b", "c")).FullName;
+        string words = Directory.CreateDirectory(Path.Combine(root, "Games", "Buchstabensalat")).FullName;
+        File.WriteAllText(Path.Combine(words, "Level1.txt"), new string('\n', 30) + "ab\n\n");
+        string before = Environment.CurrentDirectory;
+        Environment.CurrentDirectory = work;
+        try
+        {
+            // The swap solves it. Play then ends on ReadKey, which throws without a console and
+            // waits in a terminal, so the test does not wait for Play to return.
+            string output = ConsoleScript.Run("1\n2\n", () =>
+                Task.WaitAny(Task.Run(() => new Buchstabensalat().Play(1)), Task.Delay(3000)));
+
+            Assert.Contains("\"BA\"", output);
+            Assert.Contains("1 Züge", output);
+        }
+        finally
+        {
+            Environment.CurrentDirectory = before;
+            Directory.Delete(root, true);
+        }
+    }
 }

@@ -41,9 +41,10 @@ namespace ConsoleGames.Games
 			string document = Level(level);
 			wordDocument = System.IO.File.OpenText(document);
 			string content = wordDocument.ReadToEnd();
-			// The file holds one candidate word per line. Trim below strips a trailing '\r' from
-			// Windows line endings, and a blank line yields an empty word.
-			string[] current_level = content.Split('\n');
+			wordDocument.Close();
+			// The file holds one candidate word per line. Each line is trimmed, which strips a
+			// trailing '\r' from Windows line endings, and blank lines are no candidates.
+			string[] current_level = content.Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
 			Random random = new Random();
 			int randomlyChoosen = random.Next(0, current_level.Length);
 			string wordToGuess = current_level[randomlyChoosen].Trim().ToUpper();

@@ -441,18 +441,19 @@ namespace ConsoleGames.Games
                     }
 
                     break;
-                // Both components are negative. dd and ee are built from the absolute components,
-                // and every fired step subtracts one cell on its axis.
+                // Both components are negative. dd and ee are built from the absolute components
+                // and mirrored with both thresholds onto the negative side, so the comparisons run
+                // reversed and every fired step subtracts one cell on its axis.
                 case 4:
                     if (!(counter0 + counter1 > (LenghtVector + 2)))
                     {
                         decimal dd = counter0 / (decimal)LenghtVector * (decimal)Math.Abs(vector[0]); // widht par // 
                         decimal ee = counter1 / (decimal)LenghtVector * (decimal)Math.Abs(vector[1]); // hight par // 
 
-                        decimal.Negate(dd);
-                        decimal.Negate(firedx);
-                        decimal.Negate(ee);
-                        decimal.Negate(firedy);
+                        dd = decimal.Negate(dd);
+                        firedx = decimal.Negate(Math.Abs(firedx));
+                        ee = decimal.Negate(ee);
+                        firedy = decimal.Negate(Math.Abs(firedy));
                         if (buffervector[0] != vector[0] && buffervector[1] != vector[1] && dd <= firedx && ee <= firedy && counter0 >= 1)
                         {
                             buffervector[0] = buffervector[0] - 1;
@@ -473,7 +474,7 @@ namespace ConsoleGames.Games
                           
 
                         }
-                        else if (buffervector[0] != vector[0] && dd >= firedx)
+                        else if (buffervector[0] != vector[0] && dd < firedx)
                         {
                             buffervector[0] = buffervector[0] - 1;
                             ballLastpoint[0] = ballCurrentpoint[0];
@@ -489,7 +490,7 @@ namespace ConsoleGames.Games
                            
 
                         }
-                        else if (buffervector[1] != vector[1] && ee >= firedy)
+                        else if (buffervector[1] != vector[1] && ee < firedy)
                         {
 
                             buffervector[1] = buffervector[1] -1;
@@ -537,8 +538,8 @@ namespace ConsoleGames.Games
                         counter1 = 1;
                         firedx = 0.5M;
                         firedy = 0.5M;
-                        decimal.Negate(firedx);
-                        decimal.Negate(firedy);
+                        firedx = decimal.Negate(firedx);
+                        firedy = decimal.Negate(firedy);
 
                     }
                     break;
