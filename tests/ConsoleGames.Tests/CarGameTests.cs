@@ -18,11 +18,13 @@ public class CarGameTests
         }
     }
 
-    [Fact]
-    public void CarGame_EveryLevelHasARoadWidthAndEndsWithoutThrowing()
+    [Theory]
+    [InlineData(typeof(CarGame))]
+    [InlineData(typeof(Games2023.CarGame))]
+    public void CarGame_EveryLevelHasARoadWidthAndEndsWithoutThrowing(Type type)
     {
-        var game = new CarGame();
-        var widths = (int[])typeof(CarGame).GetField("levelBundary", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(game)!;
+        var game = (Game)Activator.CreateInstance(type)!;
+        var widths = (int[])type.GetField("levelBundary", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(game)!;
 
         for (int level = 1; level <= game.LevelMax; level++)
         {
@@ -30,6 +32,12 @@ public class CarGameTests
         }
         Assert.Throws<Exception>(() => Call(game, "fin", 0, widths));
         Assert.Throws<Exception>(() => Call(game, "fin", game.LevelMax + 1, widths));
+
+        // Play takes the road width before the start screen's ReadKey, which throws without a
+        // console and waits in a terminal, so the test does not wait for Play to return.
+        Task play = Task.Run(() => game.Play(game.LevelMax));
+        Task.WaitAny(play, Task.Delay(3000));
+        Assert.IsNotType<IndexOutOfRangeException>(play.Exception?.InnerException);
     }
 
     [Fact]

@@ -64,4 +64,25 @@ public class SnakeGameTests
         Set("isEndlessMode", true);
         Assert.False((bool)Call("IsLevelCompleted", 4, amountOfApples)!);
     }
+
+    [Fact]
+    public void Snake2023_EatingAnAppleByTheWallGrowsTheSnakeWithoutANegativeCell()
+    {
+        var snake2023 = new Games2023.SnakeGame();
+        object? Call2023(string method, params object?[] arguments) =>
+            typeof(Games2023.SnakeGame).GetMethod(method, Private)!.Invoke(snake2023, arguments);
+        var snake = new List<int[]> { new[] { 0, 5 }, new[] { 1, 5 }, new[] { 2, 5 } };
+        var apples = new List<int[]> { new[] { 0, 5 } };
+
+        Assert.True((bool)Call2023("EvaluateTheSituation", snake, apples, noGhosts, 0)!);
+        Call2023("Movement", snake, apples, noGhosts, 0, "left");
+
+        Assert.Equal(4, snake.Count);
+        Assert.All(snake, cell => Assert.True(cell[0] >= 0 && cell[1] >= 0));
+        ConsoleScript.Run("", () => Call2023("Display", snake, apples, noGhosts));
+
+        Call2023("Movement", snake, apples, noGhosts, 0, "up");
+        Assert.Equal(new[] { 0, 4 }, snake[0]);
+        Assert.Equal(4, snake.Count);
+    }
 }

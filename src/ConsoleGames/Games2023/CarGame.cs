@@ -23,7 +23,7 @@ namespace ConsoleGames.Games2023
         public override bool TheHigherTheBetter { get; } = true;
         public override Score HighScore { get; set; }
         /// <summary>
-        /// Road widths indexed directly by the level number, so level 1 uses 12 and level 3 uses 5.
+        /// Road widths indexed by level - 1, so level 1 uses 15 and level 4 uses 5.
         /// </summary>
         int[] levelBundary = { 15, 12, 10, 5 };
 
@@ -38,9 +38,9 @@ namespace ConsoleGames.Games2023
             int carVelocity = 0;
             bool gameRunning = true;
             int score = 0;
-            // Worked example for level 1: roadWidth 12 gives leftEdge (50 - 12) / 2 = 19 and
+            // Worked example for level 2: roadWidth 12 gives leftEdge (50 - 12) / 2 = 19 and
             // rightEdge 19 + 12 + 1 = 32, so columns 19 to 32 form the road.
-            int roadWidth = levelBundary[level];
+            int roadWidth = levelBundary[level - 1];
             int leftEdge = (screenWidth - roadWidth) / 2;
             int rightEdge = leftEdge + roadWidth + 1;
             // The grid is indexed [row, column]; road fills it once, and the curve methods then
@@ -173,12 +173,11 @@ namespace ConsoleGames.Games2023
             }
         }
         /// <summary>
-        /// Clears the console and draws '^' at the car column on the bottom row, followed by '&lt;'
-        /// or '&gt;' for the last move, or by 'X' once play has ended.
+        /// Draws '^' over the scene at the car column on the bottom row, followed by '&lt;' or
+        /// '&gt;' for the last move, or by 'X' once play has ended.
         /// </summary>
         static void Render(int width, int height, ref int carPosition, ref int carVelocity, char[,] scene, bool gameRunning)
         {
-            Console.Clear();
             Console.SetCursorPosition(carPosition, height - 1);
             Console.Write("^");
             if (gameRunning)
@@ -201,9 +200,8 @@ namespace ConsoleGames.Games2023
 
 
         /// <summary>
-        /// A move key changes the position by one, and the clamp below adds the velocity again. For
-        /// example, from 25, LeftArrow sets velocity -1, moves to 24 and is then clamped from 23,
-        /// so the car moves two columns.
+        /// A move key changes the position by one and sets the velocity to the direction of the
+        /// move. For example, from 25, LeftArrow sets velocity -1 and moves to 24.
         /// </summary>
         static void movement(int width, ref int carVelocity, ref int carPosition, ref bool gameRunning)
         {
@@ -234,8 +232,7 @@ namespace ConsoleGames.Games2023
                         gameRunning = false;
                         break;
                     default:
-                        // Any other key stops sideways motion. Escape leaves the velocity
-                        // unchanged, so the clamp still applies the last move.
+                        // Any other key stops sideways motion.
                         carVelocity = 0;
                         break;
                 }
@@ -244,9 +241,9 @@ namespace ConsoleGames.Games2023
             {
                 carVelocity = 0;
             }
-            // Keeps the car inside the columns 0 to width - 1. For example, at column 0 with
-            // velocity -1 the result stays at 0.
-            carPosition = Math.Max(0, Math.Min(width - 1, carPosition + carVelocity));
+            // Keeps the car inside the columns 0 to width - 1. For example, a move left from
+            // column 0 stays at 0.
+            carPosition = Math.Max(0, Math.Min(width - 1, carPosition));
         }
         static void rechtskurve(int width, ref int leftEdge, ref int rightEdge, ref char[,] scene)
         {
@@ -398,7 +395,7 @@ namespace ConsoleGames.Games2023
 
         static void fin(int level, int[] levelBundary)
         {
-            if (level >= 3 || level > levelBundary.Length)
+            if (level < 1 || level > levelBundary.Length)
             {
                 throw new Exception();
             }

@@ -32,6 +32,7 @@ namespace ConsoleGames.Games2023
             Score newScore = new Score();
             
             newScore.LevelCompleted = false;
+            currentLevel = level;
             int score = 0;
             bool isPlaying = true;
             List<int[]> snakepos = new List<int[]> { new int[] { 10, 10 }, new int[] { 10, 11 }, new int[] { 11, 11 } };
@@ -52,7 +53,13 @@ namespace ConsoleGames.Games2023
                     currentDirection = newDirection;
                 }
 
-                EvaluateTheSituation(snakepos, apple, obstacles, ref score);
+                if (!EvaluateTheSituation(snakepos, apple, obstacles, ref score))
+                {
+                    newScore.Level = currentLevel;
+                    newScore.Points = score;
+                    DisplayGameOver(score);
+                    break;
+                }
 
                 if (apple.Count == 0)
                 {
@@ -60,7 +67,6 @@ namespace ConsoleGames.Games2023
                     apple.AddRange(newApples);
 
                     collectedApples++;
-                    score++;
                     DisplayScore(score);
 
                     if (collectedApples >= 3)
@@ -76,6 +82,8 @@ namespace ConsoleGames.Games2023
                     }
                 }
                 Movement(snakepos, apple, obstacles, ref score, currentDirection);
+                Console.Clear();
+                DrawMap();
                 Display(snakepos, apple, obstacles);
                 DisplayScore(score);
 
@@ -178,19 +186,19 @@ namespace ConsoleGames.Games2023
         {
             foreach (int[] particle in snakepos)
             {
-                Console.SetCursorPosition(particle[0], particle[1]);
+                Console.SetCursorPosition(offsetX + 1 + particle[0], offsetY + 1 + particle[1]);
                 Console.Write('*');
             }
 
             foreach (var o in objects)
             {
-                Console.SetCursorPosition(o[0], o[1]);
+                Console.SetCursorPosition(offsetX + 1 + o[0], offsetY + 1 + o[1]);
                 Console.Write('A');
             }
 
             foreach (var obstacle in obstacles)
             {
-                Console.SetCursorPosition(obstacle[0], obstacle[1]);
+                Console.SetCursorPosition(offsetX + 1 + obstacle[0], offsetY + 1 + obstacle[1]);
                 Console.Write('#');
             }
         }
@@ -339,7 +347,7 @@ namespace ConsoleGames.Games2023
                 if (snakepos[0][0] == particle[0] && snakepos[0][1] == particle[1])
                 {
                     objects.Remove(particle);
-                    snakepos.Add(new int[] { -1, -1 });
+                    snakepos.Add(new int[] { snakepos[snakepos.Count - 1][0], snakepos[snakepos.Count - 1][1] });
                     score++;
                     return true;
                 }
