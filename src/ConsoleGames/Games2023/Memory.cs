@@ -261,11 +261,9 @@ namespace ConsoleGames.Games2023
                 cardsun, cardtriple, cardtripleround, cardeye, cardeyered, cardheartround,
                 cardeyes, cardcookie, back, nogame };
 
-            string[][] cards = new string[][] { backwhite, backwhite, backwhite, backwhite, backwhite, backwhite, backwhite,
-                backwhite, backwhite, backwhite, backwhite, backwhite, backwhite, backwhite, backwhite,
-                backwhite, backwhite, backwhite };
-
             (int[,] cardpositions, int size) = randomPositions(level, ref firstcards);
+            string[][] cards = new string[size * size][];
+            Array.Fill(cards, backwhite);
 
             do
             {
@@ -289,7 +287,13 @@ namespace ConsoleGames.Games2023
                 {
                     picks = 0;
 
-                    CheckforSuccess(PlayerPositionX, PlayerPositionY, TempPositionX, TempPositionY, ref cards, firstcards, size, ref success);
+                    CheckforSuccess(cardpositions, PlayerPositionX, PlayerPositionY, TempPositionX, TempPositionY, ref cards, firstcards, size, ref success);
+
+                    if (!success)
+                    {
+                        paint(firstcards[cardpositions[TempPositionX, TempPositionY]], TempPositionX, TempPositionY);
+                        Console.ReadKey(true);
+                    }
 
                     if (CheckforWin(cards, backwhite))
                     {
@@ -302,7 +306,7 @@ namespace ConsoleGames.Games2023
             }
             while (true);
 
-            if (points > size/4 * 3)
+            if (points > size * 10)
             {
                 score.LevelCompleted = false;
             }
@@ -325,17 +329,17 @@ namespace ConsoleGames.Games2023
             int randomPositionsX;
             int randomPositionsY;
 
-            if (level == 0)
+            if (level == 1)
             {
                 size = 2;
                 cardsum = new int[] { 0, 1 };
             }
-            else if (level == 1)
+            else if (level == 2)
             {
                 size = 4;
                 cardsum = new int[] { 0, 1, 2, 3, 4, 5, 6, 7 };
             }
-            else if (level == 2)
+            else if (level == 3)
             {
                 size = 6;
                 cardsum = new int[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17 };
@@ -425,27 +429,18 @@ namespace ConsoleGames.Games2023
             return action;
         }
 
-        private void CheckforSuccess(int PlayerPositionX, int PlayerPositionY, int FirstPlayerPositionX, int FirstPlayerPositionY, ref string[][] cards, string[][] firstcards, int size, ref bool success)
+        private void CheckforSuccess(int[,] cardpositions, int PlayerPositionX, int PlayerPositionY, int FirstPlayerPositionX, int FirstPlayerPositionY, ref string[][] cards, string[][] firstcards, int size, ref bool success)
         {
             int tempY = PlayerPositionY;
             int tempY_copy = FirstPlayerPositionY;
 
-            if (!(tempY < 1))
-            {
-                tempY--;
-            }
-
-            if (!(tempY_copy < 1))
-            {
-                tempY_copy--;
-            }
-
-            if (cards[PlayerPositionX + tempY * size] == cards[FirstPlayerPositionX + tempY_copy * size])
+            if ((PlayerPositionX != FirstPlayerPositionX || tempY != tempY_copy)
+                && firstcards[cardpositions[PlayerPositionX, tempY]] == firstcards[cardpositions[FirstPlayerPositionX, tempY_copy]])
             {
                 Console.WriteLine("jaja");
                 success = true;
-                cards[PlayerPositionX + tempY * size] = firstcards[PlayerPositionX + tempY * size];
-                cards[FirstPlayerPositionX + tempY_copy * size] = firstcards[FirstPlayerPositionX + tempY_copy * size];
+                cards[PlayerPositionX + tempY * size] = firstcards[cardpositions[PlayerPositionX, tempY]];
+                cards[FirstPlayerPositionX + tempY_copy * size] = firstcards[cardpositions[FirstPlayerPositionX, tempY_copy]];
             }
             else
             {
@@ -471,11 +466,6 @@ namespace ConsoleGames.Games2023
             int counterx = 0;
             int countery = 0;
 
-            if (!(tempY < 1))
-            {
-                tempY--;
-            }
-
             string[] copy = cards[PlayerPositionX + tempY * size];
             string[] temp = new string[copy.Length];
 
@@ -488,7 +478,7 @@ namespace ConsoleGames.Games2023
 
             if (action == "e")
             {
-                cards[PlayerPositionX + tempY * size] = firstcards[PlayerPositionX + tempY * size];
+                cards[PlayerPositionX + tempY * size] = firstcards[cardpositions[PlayerPositionX, tempY]];
             }
 
             for (int z = 0; z < size; z++)

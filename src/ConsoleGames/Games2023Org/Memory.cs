@@ -75,10 +75,11 @@ namespace ConsoleGames.Games2023Org
             string[] card17 = { "wwwwwwwwwwwwwwwwwwww", "wwwbbwwwbbwwwbbwwwww", "wwbwbwwbwbwwbwbwwwww", "wbbwbbbbwbbbbwbbbwww", "wbbwwwwwwwwwwwwbbwww", "wbbwwwwwwwwwwwwbbwww", "wbbwwwwwwwwwwwwbbwww", "wbbwwwwwwwwwwwwbbwww", "wbbbbbbbbbbbbbbbbwww", "wwwwwwwwwwwwwwwwwwww" };
             string[] card18 = { "whwhwhwhwhwhwhwhwhwh", "hwhwhwhwhwhwhwhwhwhw", "whwhwhwhwhwhwhwhwhwh", "hwhwhwhwhwhwhwhwhwhw", "whwhwhwhwhwhwhwhwhwh", "hwhwhwhwhwhwhwhwhwhw", "whwhwhwhwhwhwhwhwhwh", "hwhwhwhwhwhwhwhwhwhw", "whwhwhwhwhwhwhwhwhwh", "hwhwhwhwhwhwhwhwhwhw" };
             string[][] cardDeck = { xcardback, card1, card2, card3, card4, card5, card6, card7, card8, card9, card10, card11, card12, card13, card14, card15, card16, card17 }; 
-            string[][] xcard = { card18, card18, card18, card18, card18, card18, card18, card18, card18, card18, card18, card18, card18, card18, card18, card18, card18, card18 };
 
             //Random positions and cardDeployment
             (int[,] cardpositions, int size) = randomPositions(level, ref cardDeck);
+            string[][] xcard = new string[size * size][];
+            Array.Fill(xcard, card18);
 
             //Game starts
             while (true)
@@ -112,6 +113,13 @@ namespace ConsoleGames.Games2023Org
                 //Check if cards are the same
                 CheckforSuccess(PlayerPositionX, PlayerPositionY, firstX, firstY, ref xcard, cardDeck, size, ref success);
 
+                //Both cards of a miss stay visible until a key is pressed
+                if (!success)
+                {
+                    paint(cardDeck[firstX + firstY * size], firstX, firstY);
+                    Console.ReadKey(true);
+                }
+
                 //Win condition
                 if(CheckforWin(xcard, card18))
                 {
@@ -123,7 +131,7 @@ namespace ConsoleGames.Games2023Org
             }
 
             //Win or not
-            if(counter <= (size / 4) * 3)
+            if(counter <= size * 10)
             {
                 myscore.LevelCompleted = true;
             }else
@@ -151,17 +159,17 @@ namespace ConsoleGames.Games2023Org
             int inside = 0;
             int counter = 0;
             //Level depending size and card deployment 
-            if (level == 0)
+            if (level == 1)
             {
                 size = 2;
                 cards = new int[] { 0, 1 };
             }
-            else if (level == 1)
+            else if (level == 2)
             {
                 size = 4;
                 cards = new int[] { 0, 1, 2, 3, 4, 5, 6, 7 };
             }
-            else if (level == 2)
+            else if (level == 3)
             {
                 size = 6;
                 cards = new int[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17 };
@@ -189,6 +197,7 @@ namespace ConsoleGames.Games2023Org
             }
             //Sets a complete card deck in a new array with simmilaties according to the matrix
             string[][] originalcards = (string[][])firstcards.Clone();
+            firstcards = new string[size * size][];
             for (int i = 0; i < size; i++)
             {
                 for (int j = 0; j < size; j++)
@@ -231,7 +240,7 @@ namespace ConsoleGames.Games2023Org
                     }
                 }else if (keyInfo.Key == ConsoleKey.S)//Down
                 {
-                    if (PlayerPositionY < size)
+                    if (PlayerPositionY < size - 1)
                     {
                         PlayerPositionY = PlayerPositionY + 1;
                         action = "s";
@@ -270,17 +279,9 @@ namespace ConsoleGames.Games2023Org
             int PlayerPosY = PlayerPositionY;
             int FirstPlayPosY = FirstPlayerPositionY;
 
-            //If zero set Y to smallest index, because 1 - 1 = 0
-            if(PlayerPositionY != 0)
-            {
-                PlayerPosY = PlayerPositionY - 1;
-            }
-            if (FirstPlayerPositionY != 0)
-            {
-                FirstPlayPosY = FirstPlayerPositionY - 1;
-            }
-            //If cards same then change success
-            if (firstcards[PlayerPositionX + PlayerPosY * size] == firstcards[FirstPlayerPositionX + FirstPlayPosY * size])
+            //If two different cards are the same then change success
+            if ((PlayerPositionX != FirstPlayerPositionX || PlayerPosY != FirstPlayPosY)
+                && firstcards[PlayerPositionX + PlayerPosY * size] == firstcards[FirstPlayerPositionX + FirstPlayPosY * size])
             {
                 Console.WriteLine("jaja");
                 success = true;
@@ -324,12 +325,6 @@ namespace ConsoleGames.Games2023Org
             //Counter
             int countery = 0;
             int counterx = 0;
-            
-            //If not negative smallest index
-            if(PlayerPositionY != 0)
-            {
-                PlayerPosY--;
-            }
 
             //Shows marked position
             string[] temp = cards[PlayerPositionX + PlayerPosY * size];
