@@ -226,7 +226,7 @@ namespace ConsoleGames.Games2024
             int newRandomNumberMachine = rand.Next(1, 100);
             if (newRandomNumberMachine > theDifferentColour)
             {
-                randomSquare = rand.Next(1, 9);
+                randomSquare = rand.Next(1, 10);
                 if (randomSquare == 1)
                 {
                     ColorMachine3000(1, 6, 1, 10, ConsoleColor.Red);
@@ -271,7 +271,7 @@ namespace ConsoleGames.Games2024
             }
             else
             {
-                randomFalseSquare = rand.Next(1, 9);
+                randomFalseSquare = rand.Next(1, 10);
                 if (randomFalseSquare == 1)
                 {
                     ColorMachine3000(1, 6, 1, 10, ConsoleColor.Blue);

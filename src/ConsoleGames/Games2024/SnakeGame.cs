@@ -87,9 +87,9 @@ namespace ConsoleGames.Games2024
 
                 snakepos = new List<int[]>() 
                 {
-                    new int[2] { offsetY + 5, offsetX + 5 },
+                    new int[2] { offsetY + 6, offsetX + 7 },
                     new int[2] { offsetY + 5, offsetX + 6 }, 
-                    new int[2] { offsetY + 6, offsetX + 7 }
+                    new int[2] { offsetY + 5, offsetX + 5 }
                 };
                 
                 objects = GenerateApples(1, playground);
@@ -126,7 +126,6 @@ namespace ConsoleGames.Games2024
                         List<int[]> moreApples = GenerateApples(1, playground);
 						objects.AddRange(moreApples);
 						collectedApples++;
-						scoreValue++;
                         DisplayScore(scoreValue);
 
                         if (IsLevelCompleted(level, amountOfApples))
@@ -140,6 +139,7 @@ namespace ConsoleGames.Games2024
                             {
 								playerScores.LevelCompleted = true;
 								level++;
+								collectedApples = 0;
 								DisplayLevelCompleted();
 								System.Threading.Thread.Sleep(2000);
 							}
@@ -183,7 +183,7 @@ namespace ConsoleGames.Games2024
                 {
                     obstacleX = random.Next(1, playground[1] - 1);
                     obstacleY = random.Next(1, playground[0] - 1);
-                } while (IsObstacleAtPosition(obstacleX, obstacleY, obstacles));
+                } while (IsObstacleAtPosition(offsetY + obstacleY, offsetX + obstacleX, obstacles));
 
                 obstacles.Add(new int[2] { offsetY + obstacleY, offsetX + obstacleX });
             }
@@ -434,7 +434,7 @@ namespace ConsoleGames.Games2024
                 switch (direction)
                 {
                     case 0: // Bewege nach oben
-                        if (obstacle[0] > offsetY) // Stelle sicher, dass der Geist innerhalb des Spielfeldes bleibt
+                        if (obstacle[0] > offsetY + 1) // Stelle sicher, dass der Geist innerhalb des Spielfeldes bleibt
                             obstacle[0]--;
                         break;
                     case 1: // Bewege nach unten
@@ -442,7 +442,7 @@ namespace ConsoleGames.Games2024
                             obstacle[0]++;
                         break;
                     case 2: // Bewege nach links
-                        if (obstacle[1] > offsetX) // Stelle sicher, dass der Geist innerhalb des Spielfeldes bleibt
+                        if (obstacle[1] > offsetX + 1) // Stelle sicher, dass der Geist innerhalb des Spielfeldes bleibt
                             obstacle[1]--;
                         break;
                     case 3: // Bewege nach rechts
