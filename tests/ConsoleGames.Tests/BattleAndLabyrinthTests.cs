@@ -22,6 +22,33 @@ public class BattleAndLabyrinthTests
     }
 
     [Fact]
+    public void Battle_EnemyCastsItsSpecialBelowHalfItsHpAndTheShieldWearsOffAfterABlock()
+    {
+        MethodInfo enemyTurn = typeof(Battle).GetMethod("EnemyTurn", BindingFlags.NonPublic | BindingFlags.Static)!;
+        object[] Turn(int enemyhp, int playerDefense, bool isDefenseMagic)
+        {
+            // enemyhp, enemyattack, enemyheal, playerhp, playerattack, enemymagicattack, enemymanapoints,
+            // PlayerAttackCount, NeededPlayerAttackCount, playerDefense, isDefending, isDefenseMagic, isAttackMagic,
+            // level, level4Heal, levelStartingEnemyHP, DefenseMagicCounter
+            object[] arguments = { enemyhp, 3, 3, 40, 5, 9, 1, 0, 5, playerDefense, true, isDefenseMagic, true, 1, 0, new[] { 30, 65, 110, 145 }, 0 };
+            ConsoleScript.Run("", () => enemyTurn.Invoke(null, arguments));
+            return arguments;
+        }
+
+        // Below half of its 30 HP the enemy now and then spends its one mana point on the special attack.
+        Assert.Contains(Enumerable.Range(0, 200), _ => (int)Turn(10, 3, false)[6] == 0);
+
+        // The level 1 shield adds 3 to the defense of 3 until the first attack it blocks.
+        object[] shielded = Turn(30, 6, true);
+        for (int i = 0; i < 100 && (bool)shielded[11]; i++)
+        {
+            shielded = Turn(30, 6, true);
+        }
+        Assert.False((bool)shielded[11]);
+        Assert.Equal(3, shielded[9]);
+    }
+
+    [Fact]
     public void Labyrinth_FindsWallsDoorAndPlayerAndKnowsWhenTheDoorIsReached()
     {
         const string room = "ooodoz\n o.p.oz\n oooooz";

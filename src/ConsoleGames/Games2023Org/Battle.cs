@@ -85,7 +85,7 @@ namespace ConsoleGames.Games2023Org
             int playerheal = levelStartingPlayerHeal[level-1];
             int enemyheal = levelStartingEnemyHeal[level-1];
             int PlayerAttackCount = 0; // player attack count for the enemy to heal sometimes
-            int NeededPlayerAttackCount = random.Next(5, 6);
+            int NeededPlayerAttackCount = random.Next(5, 7);
             int AttackMagicCounter = 0;
             int DefenseMagicCounter = 0;
             Intro(level);
@@ -125,8 +125,8 @@ namespace ConsoleGames.Games2023Org
                 }
                 ShowStats(ref playerhp, ref enemyhp, ref manapoints);
                 Thread.Sleep(2000);
-                EnemyTurn(ref enemyhp, enemyattack, enemyheal, ref playerhp, ref playerattack, ref enemymagicattack, ref enemymanapoints, ref PlayerAttackCount, NeededPlayerAttackCount, playerDefense,
-                    ref isDefending, ref isDefenseMagic, ref isAttackMagic, level, ref level4Heal);
+                EnemyTurn(ref enemyhp, enemyattack, enemyheal, ref playerhp, ref playerattack, ref enemymagicattack, ref enemymanapoints, ref PlayerAttackCount, NeededPlayerAttackCount, ref playerDefense,
+                    ref isDefending, ref isDefenseMagic, ref isAttackMagic, level, ref level4Heal, levelStartingEnemyHP, ref DefenseMagicCounter);
                 if (playerhp <= 0)
                 {
                     WriteLine("You lost");
@@ -493,6 +493,7 @@ namespace ConsoleGames.Games2023Org
                         continue;
                     }
 
+                    int manapointsBeforeSpell = manapoints;
                     if (level == 1)
                     {
                         if (inputKey.Key == ConsoleKey.D1)
@@ -553,6 +554,12 @@ namespace ConsoleGames.Games2023Org
                             EnoughManaPoints(ref manapoints, level);
                             spellChoice = Magic.AttackMagic_4;
                         }
+                    }
+
+                    // A digit of another level, a number pad key or a spell the mana does not cover casts nothing
+                    if (manapoints == manapointsBeforeSpell)
+                    {
+                        continue;
                     }
 
                     switch (spellChoice)
@@ -643,7 +650,8 @@ namespace ConsoleGames.Games2023Org
         }
         private static void EnemyTurn(ref int enemyhp, int enemyattack, int enemyheal, ref int playerhp, ref int playerattack,
             ref int enemymagicattack, ref int enemymanapoints, ref int PlayerAttackCount, int NeededPlayerAttackCount,
-            int playerDefense, ref bool isDefending, ref bool isDefenseMagic , ref bool isAttackMagic, int level, ref int level4Heal)
+            ref int playerDefense, ref bool isDefending, ref bool isDefenseMagic , ref bool isAttackMagic, int level, ref int level4Heal,
+            int[] levelStartingEnemyHP, ref int DefenseMagicCounter)
         {
             var random = new Random();
             EnemyState enemyChoice;
@@ -657,7 +665,7 @@ namespace ConsoleGames.Games2023Org
             {
                 enemyChoice = EnemyState.Heal;
             }
-            else if (enemyhp < enemyhp/2)
+            else if (enemyhp < levelStartingEnemyHP[level - 1]/2)
             {
                 var specialAttack = random.Next(1, 11);
                 if (specialAttack == 7 || specialAttack == 2)
@@ -705,7 +713,7 @@ namespace ConsoleGames.Games2023Org
                         int playerdamage = enemyattack - playerDefense;
                         if (isDefenseMagic == true)
                         {
-                            EnemyAttackWhenPlayerDefense(playerdamage, ref playerDefense, ref playerhp, ref isDefenseMagic);
+                            EnemyAttackWhenPlayerDefense(playerdamage, ref playerDefense, ref playerhp, ref isDefenseMagic, level, ref DefenseMagicCounter);
                         }
                         else
                         {
@@ -793,7 +801,7 @@ namespace ConsoleGames.Games2023Org
             WriteLine("HP Enemy: " + enemyhp.ToString());
         }
 
-        public static void EnemyAttackWhenPlayerDefense(int enemydamage, ref int playerDefense, ref int playerhp, ref bool isDefenseMagic)
+        public static void EnemyAttackWhenPlayerDefense(int enemydamage, ref int playerDefense, ref int playerhp, ref bool isDefenseMagic, int level, ref int DefenseMagicCounter)
         {
               
                 if (enemydamage < 0) {enemydamage =  0; }
@@ -802,13 +810,13 @@ namespace ConsoleGames.Games2023Org
             {
                 WriteLine("You're defense is too crazy. The enemy made NO damage.");
                 WriteLine("You're defenseMagic not active now.");
-                playerDefense = playerDefense - 5;
+                DefenseMagicReseter(ref playerDefense, level, ref DefenseMagicCounter);
             }
             else
             { 
                 WriteLine("Player blocked the enemy's attack but still made " + enemydamage.ToString() + " damage");
                 WriteLine("You're defenseMagic not active now.");
-                playerDefense = playerDefense -5;
+                DefenseMagicReseter(ref playerDefense, level, ref DefenseMagicCounter);
             }
                     
                 

@@ -234,9 +234,8 @@ namespace ConsoleGames.Games2023Org
                 switch (key)
                 {
                     
-                    // Arrow keys and A/D both set the direction and already shift the position by
-                    // one column; the clamp below adds carVelocity again, so one press moves the
-                    // car two columns, for example from 25 to 23 for Left.
+                    // Arrow keys and A/D both set the direction and shift the position by one
+                    // column, for example from 25 to 24 for Left.
                     case ConsoleKey.LeftArrow:
                     carVelocity = -1;
                     //wir ziehen uns 1 dezerment vom position
@@ -259,8 +258,7 @@ namespace ConsoleGames.Games2023Org
                     //beweget das car nach rechts
                     carPosition = carPosition+1;
                     break;
-                    // Escape only stops the loop; carVelocity keeps the previous frame's value and
-                    // is still added by the clamp below.
+                    // Escape only stops the loop.
                     case ConsoleKey.Escape:
                     gameRunning = false;
                     break;
@@ -278,7 +276,7 @@ namespace ConsoleGames.Games2023Org
                 
             }
             //das ist ein rule das auto darf nicht aus der horizontal beweget werden
-            carPosition = Math.Max(0,Math.Min(width-1, carPosition + carVelocity));
+            carPosition = Math.Max(0,Math.Min(width-1, carPosition));
             
 
             }
