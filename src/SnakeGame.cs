@@ -53,7 +53,7 @@ public class SnakeGame : ConsoleGames.Game
     private SnakeGame()
     {
         offsetX = (Console.WindowWidth - 60) / 2; // Berechnung des Offsets in x-Richtung
-        offsetY = 0; // Berechnung des Offsets in y-Richtung
+        offsetY = 1; // Berechnung des Offsets in y-Richtung, eine Zeile für den Score darüber
         playground = new int[] { 60, 20 };
     }
 
@@ -76,9 +76,10 @@ public class SnakeGame : ConsoleGames.Game
         DrawMap(); // Spielfeld
         DisplayScore(scoreValue);
         Display(snakepos, objects, obstacles);
+        string userInput = "right"; // the snake keeps its last direction until an arrow key turns it
         while (GameState)
         {
-            string userInput = UserInput();
+            userInput = UserInput() ?? userInput;
 
             if (!EvaluateTheSituation(snakepos, objects, obstacles, ref scoreValue))
             {
@@ -91,7 +92,6 @@ public class SnakeGame : ConsoleGames.Game
             {
                 objects.AddRange(GenerateApples(1, playground)); // Initialisiert Äpfel
                 collectedApples++;
-                scoreValue++;
                 DisplayScore(scoreValue);
                 if (collectedApples >= 3)
                 {
@@ -105,6 +105,8 @@ public class SnakeGame : ConsoleGames.Game
             }
 
             Movement(snakepos, objects, obstacles, ref scoreValue, userInput);
+            Console.Clear();
+            DrawMap();
             Display(snakepos, objects, obstacles);
             DisplayScore(scoreValue);
             Thread.Sleep(100);
@@ -205,21 +207,21 @@ public class SnakeGame : ConsoleGames.Game
         // Anzeigen der Schlangen
         foreach (var segment in snakepos)
         {
-            Console.SetCursorPosition(segment[0], segment[1]);
+            Console.SetCursorPosition(offsetX + 1 + segment[0], offsetY + 1 + segment[1]);
             Console.Write('*'); // Zeichen für eine Schlange
         }
 
         // Anzeigen der Äpfel
         foreach (var apple in objects)
         {
-            Console.SetCursorPosition(apple[0], apple[1]);
+            Console.SetCursorPosition(offsetX + 1 + apple[0], offsetY + 1 + apple[1]);
             Console.Write('A'); // Zeichen für einen Apfel
         }
 
         // Anzeigen der Objekt
         foreach (var obstacle in obstacles)
         {
-            Console.SetCursorPosition(obstacle[0], obstacle[1]);
+            Console.SetCursorPosition(offsetX + 1 + obstacle[0], offsetY + 1 + obstacle[1]);
             Console.Write('#'); // Zeichen für ein Objekt
         }
     }
@@ -371,7 +373,7 @@ public class SnakeGame : ConsoleGames.Game
             if (snakepos[0][0] == apple[0] && snakepos[0][1] == apple[1])
             {
                 objects.Remove(apple);
-                snakepos.Add(new int[] { -1, -1 });
+                snakepos.Add(new int[] { snakepos[snakepos.Count - 1][0], snakepos[snakepos.Count - 1][1] });
                 score++; // Score: Apfel eingesammelt
                 return true;// Apple Kollision erfolgt
             }

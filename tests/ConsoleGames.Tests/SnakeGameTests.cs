@@ -1,12 +1,11 @@
 using System.Reflection;
-using ConsoleGames.Games2024;
 
 namespace ConsoleGames.Tests;
 
 public class SnakeGameTests
 {
     private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-    private readonly SnakeGame game = new();
+    private readonly Games2024.SnakeGame game = new();
     private readonly List<int[]> noGhosts = new();
 
     public SnakeGameTests()
@@ -16,10 +15,10 @@ public class SnakeGameTests
         Set("offsetY", 5);
     }
 
-    private void Set(string field, object value) => typeof(SnakeGame).GetField(field, Private)!.SetValue(game, value);
+    private void Set(string field, object value) => typeof(Games2024.SnakeGame).GetField(field, Private)!.SetValue(game, value);
 
     private object? Call(string method, params object?[] arguments) =>
-        typeof(SnakeGame).GetMethod(method, Private)!.Invoke(game, arguments);
+        typeof(Games2024.SnakeGame).GetMethod(method, Private)!.Invoke(game, arguments);
 
     [Fact]
     public void EatingAnAppleByTheWall_GrowsTheSnakeWithoutANegativeCell()
@@ -65,23 +64,24 @@ public class SnakeGameTests
         Assert.False((bool)Call("IsLevelCompleted", 4, amountOfApples)!);
     }
 
-    [Fact]
-    public void Snake2023_EatingAnAppleByTheWallGrowsTheSnakeWithoutANegativeCell()
+    [Theory]
+    [InlineData(typeof(Games2023.SnakeGame))]
+    [InlineData(typeof(global::SnakeGame))]
+    public void SnakeWithoutOffsets_EatingAnAppleByTheWallGrowsTheSnakeWithoutANegativeCell(Type type)
     {
-        var snake2023 = new Games2023.SnakeGame();
-        object? Call2023(string method, params object?[] arguments) =>
-            typeof(Games2023.SnakeGame).GetMethod(method, Private)!.Invoke(snake2023, arguments);
+        object copy = Activator.CreateInstance(type, true)!;
+        object? CallCopy(string method, params object?[] arguments) => type.GetMethod(method, Private)!.Invoke(copy, arguments);
         var snake = new List<int[]> { new[] { 0, 5 }, new[] { 1, 5 }, new[] { 2, 5 } };
         var apples = new List<int[]> { new[] { 0, 5 } };
 
-        Assert.True((bool)Call2023("EvaluateTheSituation", snake, apples, noGhosts, 0)!);
-        Call2023("Movement", snake, apples, noGhosts, 0, "left");
+        Assert.True((bool)CallCopy("EvaluateTheSituation", snake, apples, noGhosts, 0)!);
+        CallCopy("Movement", snake, apples, noGhosts, 0, "left");
 
         Assert.Equal(4, snake.Count);
         Assert.All(snake, cell => Assert.True(cell[0] >= 0 && cell[1] >= 0));
-        ConsoleScript.Run("", () => Call2023("Display", snake, apples, noGhosts));
+        ConsoleScript.Run("", () => CallCopy("Display", snake, apples, noGhosts));
 
-        Call2023("Movement", snake, apples, noGhosts, 0, "up");
+        CallCopy("Movement", snake, apples, noGhosts, 0, "up");
         Assert.Equal(new[] { 0, 4 }, snake[0]);
         Assert.Equal(4, snake.Count);
     }
