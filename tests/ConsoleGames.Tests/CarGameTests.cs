@@ -21,7 +21,7 @@ public class CarGameTests
     [Theory]
     [InlineData(typeof(CarGame))]
     [InlineData(typeof(Games2023.CarGame))]
-    public void CarGame_EveryLevelHasARoadWidthAndEndsWithoutThrowing(Type type)
+    public async Task CarGame_EveryLevelHasARoadWidthAndEndsWithoutThrowing(Type type)
     {
         var game = (Game)Activator.CreateInstance(type)!;
         var widths = (int[])type.GetField("levelBundary", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(game)!;
@@ -36,7 +36,7 @@ public class CarGameTests
         // Play takes the road width before the start screen's ReadKey, which throws without a
         // console and waits in a terminal, so the test does not wait for Play to return.
         Task play = Task.Run(() => game.Play(game.LevelMax));
-        Task.WaitAny(play, Task.Delay(3000));
+        await Task.WhenAny(play, Task.Delay(3000));
         Assert.IsNotType<IndexOutOfRangeException>(play.Exception?.InnerException);
     }
 
