@@ -10,13 +10,13 @@ public class MemoryTests
     // The 2023Org copy keeps the faces laid out as on the board, at x + y * size.
     private static readonly string[][] LaidOut = { Faces[0], Faces[1], Faces[1], Faces[0] };
 
+    public static readonly TheoryData<Type> Copies = new() { typeof(Games2024.Memory), typeof(Games2023.Memory), typeof(Games2023Org.Memory) };
+
     private static object? Call(object game, string method, params object?[] arguments) =>
         game.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(game, arguments);
 
     [Theory]
-    [InlineData(typeof(Games2024.Memory))]
-    [InlineData(typeof(Games2023.Memory))]
-    [InlineData(typeof(Games2023Org.Memory))]
+    [MemberData(nameof(Copies))]
     public void RandomPositions_GivesEachCardTwiceOnEveryLevelsBoard(Type type)
     {
         object game = Activator.CreateInstance(type)!;
@@ -51,9 +51,7 @@ public class MemoryTests
     }
 
     [Theory]
-    [InlineData(typeof(Games2024.Memory))]
-    [InlineData(typeof(Games2023.Memory))]
-    [InlineData(typeof(Games2023Org.Memory))]
+    [MemberData(nameof(Copies))]
     public void CheckforSuccess_OpensAMatchingPairAndLeavesAMismatchCovered(Type type)
     {
         object game = Activator.CreateInstance(type)!;

@@ -20,22 +20,32 @@ public class SnakeGameTests
     private object? Call(string method, params object?[] arguments) =>
         typeof(Games2024.SnakeGame).GetMethod(method, Private)!.Invoke(game, arguments);
 
-    [Fact]
-    public void EatingAnAppleByTheWall_GrowsTheSnakeWithoutANegativeCell()
+    /// <summary>
+    /// The snake's head starts on the apple with the wall in the first direction: the move is
+    /// blocked, yet the snake has grown by one cell and can still be drawn and move the second way.
+    /// </summary>
+    private void AssertAnAppleByTheWallGrowsTheSnake(Func<string, object?[], object?> call, List<int[]> snake, string intoTheWall, string along, int[] head)
     {
-        var snake = new List<int[]> { new[] { 6, 20 }, new[] { 7, 20 }, new[] { 8, 20 } };
-        var apples = new List<int[]> { new[] { 6, 20 } };
+        var apples = new List<int[]> { (int[])snake[0].Clone() };
 
-        Assert.True((bool)Call("EvaluateTheSituation", snake, apples, noGhosts, 0)!);
-        Call("Movement", snake, apples, noGhosts, 0, "up");
+        Assert.True((bool)call("EvaluateTheSituation", new object?[] { snake, apples, noGhosts, 0 })!);
+        call("Movement", new object?[] { snake, apples, noGhosts, 0, intoTheWall });
 
         Assert.Equal(4, snake.Count);
         Assert.All(snake, cell => Assert.True(cell[0] >= 0 && cell[1] >= 0));
-        ConsoleScript.Run("", () => Call("Display", snake, apples, noGhosts));
+        ConsoleScript.Run("", () => call("Display", new object?[] { snake, apples, noGhosts }));
 
-        Call("Movement", snake, apples, noGhosts, 0, "left");
-        Assert.Equal(new[] { 6, 19 }, snake[0]);
+        call("Movement", new object?[] { snake, apples, noGhosts, 0, along });
+        Assert.Equal(head, snake[0]);
         Assert.Equal(4, snake.Count);
+    }
+
+    [Fact]
+    public void EatingAnAppleByTheWall_GrowsTheSnakeWithoutANegativeCell()
+    {
+        // Rows come first here; the board starts at row 5, column 10.
+        var snake = new List<int[]> { new[] { 6, 20 }, new[] { 7, 20 }, new[] { 8, 20 } };
+        AssertAnAppleByTheWallGrowsTheSnake((method, arguments) => Call(method, arguments), snake, "up", "left", new[] { 6, 19 });
     }
 
     [Fact]
@@ -69,20 +79,9 @@ public class SnakeGameTests
     [InlineData(typeof(global::SnakeGame))]
     public void SnakeWithoutOffsets_EatingAnAppleByTheWallGrowsTheSnakeWithoutANegativeCell(Type type)
     {
+        // Columns come first in these copies, counted from the inside of the frame.
         object copy = Activator.CreateInstance(type, true)!;
-        object? CallCopy(string method, params object?[] arguments) => type.GetMethod(method, Private)!.Invoke(copy, arguments);
         var snake = new List<int[]> { new[] { 0, 5 }, new[] { 1, 5 }, new[] { 2, 5 } };
-        var apples = new List<int[]> { new[] { 0, 5 } };
-
-        Assert.True((bool)CallCopy("EvaluateTheSituation", snake, apples, noGhosts, 0)!);
-        CallCopy("Movement", snake, apples, noGhosts, 0, "left");
-
-        Assert.Equal(4, snake.Count);
-        Assert.All(snake, cell => Assert.True(cell[0] >= 0 && cell[1] >= 0));
-        ConsoleScript.Run("", () => CallCopy("Display", snake, apples, noGhosts));
-
-        CallCopy("Movement", snake, apples, noGhosts, 0, "up");
-        Assert.Equal(new[] { 0, 4 }, snake[0]);
-        Assert.Equal(4, snake.Count);
+        AssertAnAppleByTheWallGrowsTheSnake((method, arguments) => type.GetMethod(method, Private)!.Invoke(copy, arguments), snake, "left", "up", new[] { 0, 4 });
     }
 }
