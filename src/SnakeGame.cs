@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using Obrovan.Graphics;
-using Obrovan.Displaying;
 
 public class SnakeGame : ConsoleGames.Game
 {

@@ -8,7 +8,6 @@
  */
 using System;
 using System.Threading;
-using Console = System.Console;
 
 namespace ConsoleGames.Games2023
 {

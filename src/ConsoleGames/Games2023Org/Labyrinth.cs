@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO.Compression;
-using System.Security.Cryptography.X509Certificates;
 
 namespace ConsoleGames.Games2023Org
 {
