@@ -28,10 +28,10 @@ public class CarGameTests
 
         for (int level = 1; level <= game.LevelMax; level++)
         {
-            Call(game, "fin", level, widths);
+            Call(game, "checkLevel", level, widths);
         }
-        Assert.Throws<Exception>(() => Call(game, "fin", 0, widths));
-        Assert.Throws<Exception>(() => Call(game, "fin", game.LevelMax + 1, widths));
+        Assert.Throws<Exception>(() => Call(game, "checkLevel", 0, widths));
+        Assert.Throws<Exception>(() => Call(game, "checkLevel", game.LevelMax + 1, widths));
 
         // Play takes the road width before the start screen's ReadKey, which throws without a
         // console and waits in a terminal, so the test does not wait for Play to return.

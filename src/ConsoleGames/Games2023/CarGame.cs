@@ -98,7 +98,7 @@ namespace ConsoleGames.Games2023
             gameScore.Level = level;
             gameScore.Points = score;
 
-        fin(level, levelBundary);
+        checkLevel(level, levelBundary);
             // Return your score / gameScore object
             return gameScore;
         } 
@@ -134,7 +134,7 @@ namespace ConsoleGames.Games2023
         /// Cells strictly outside leftEdge and rightEdge become '.', and both edge columns count as
         /// road and stay blank.
         /// </summary>
-        static char[,] road(int width, int height, int leftEdge, int rightEdge, char[,] scene)
+        static char[,] road(int height, int width, int leftEdge, int rightEdge, char[,] scene)
         {
             // Initial scene creation
             for (int y = 0; y < height; y++)
@@ -392,7 +392,7 @@ namespace ConsoleGames.Games2023
 
         }
 
-        static void fin(int level, int[] levelBundary)
+        static void checkLevel(int level, int[] levelBundary)
         {
             if (level < 1 || level > levelBundary.Length)
             {

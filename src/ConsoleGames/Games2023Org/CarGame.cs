@@ -42,21 +42,21 @@ namespace ConsoleGames.Games2023Org
 
             // Initialisierungen
 
-            int weight = 50;
+            int width = 50;
             int height = 50;
             // The car starts in the middle column, 25, on the bottom row, where Render draws it.
-            int carPosition = weight / 2;
+            int carPosition = width / 2;
             int carVelocity = 0;
             bool gameRunning = true;
             int score = 0;
-            int leftEdge1 = levelBundary[level - 1];
+            int roadWidth = levelBundary[level - 1];
             // Centres the road: for level 2, (50 - 12) / 2 = 19 gives leftEdge 19, and 19 + 12 + 1
             // = 32 gives rightEdge, so columns 19 to 32 are open road, the edge columns included.
-            int leftEdge = (weight-leftEdge1)/2;
-            int rightEdge = leftEdge + leftEdge1 + 1;
+            int leftEdge = (width-roadWidth)/2;
+            int rightEdge = leftEdge + roadWidth + 1;
             // The grid is indexed [row, column], matching the order in which road, the curve
             // helpers and DisplayScene write and read it.
-            char[,] scene = new char[height, weight];
+            char[,] scene = new char[height, width];
             bool levelcomplet = false;
 
             // Spielschleife
@@ -64,7 +64,7 @@ namespace ConsoleGames.Games2023Org
 
             // Fills every row with the straight starting road; rows that the curve helpers never
             // reach keep this layout for the whole run.
-            scene = road( height, weight, leftEdge, rightEdge, scene);
+            scene = road( height, width, leftEdge, rightEdge, scene);
 
             while (gameRunning)
             {
@@ -72,17 +72,17 @@ namespace ConsoleGames.Games2023Org
                 // Each frame moves the edges left by one random count and then right by another,
                 // so the edges carried into the next frame shift by the difference; for example, 5
                 // left then 4 right from 19/32 gives 14/27 and then 18/31.
-                linkskurve(weight, ref leftEdge, ref rightEdge, ref scene);
-                rechtskurve(weight, ref leftEdge, ref rightEdge, ref scene);
-                DisplayScene(scene, height, weight);
+                linkskurve(width, ref leftEdge, ref rightEdge, ref scene);
+                rechtskurve(width, ref leftEdge, ref rightEdge, ref scene);
+                DisplayScene(scene, height, width);
                 // The collision test runs before the key is read, so it checks the car's
                 // position from the previous frame against the road on the car's own row.
                 eveluateTheSituation(carPosition, scene, height, ref gameRunning);
-                movement(weight, ref carVelocity, ref carPosition, ref gameRunning);    
+                movement(width, ref carVelocity, ref carPosition, ref gameRunning);    
                 removePlayerprevious(carPosition, height, carVelocity);
                 // Runs after DisplayScene has cleared and repainted the grid, so the car symbols
                 // overwrite the bottom row at the car's column.
-                Render(weight, height, ref carPosition, ref carVelocity, scene, gameRunning);
+                Render(width, height, ref carPosition, ref carVelocity, scene, gameRunning);
                 
 
                 if (gameRunning)
@@ -113,8 +113,8 @@ namespace ConsoleGames.Games2023Org
             levelResult.LevelCompleted = levelcomplet;
             levelResult.Level = level;
             levelResult.Points = score;
-            // fin throws only for a level that has no road width in levelBundary.
-            fin (level,levelBundary);
+            // checkLevel throws only for a level that has no road width in levelBundary.
+            checkLevel (level,levelBundary);
 
             return levelResult;
         }
@@ -140,7 +140,7 @@ namespace ConsoleGames.Games2023Org
 
         //---------------------------------------------------------------------------------
         //Aufgabe:was auf dem Bildschirm wird dargestellt
-        static char[,] road(int width, int height, int leftEdge, int rightEdge, char[,] scene)
+        static char[,] road(int height, int width, int leftEdge, int rightEdge, char[,] scene)
         {
             //m ine reihenfolge
             for (int y=0;y<height;y++)
@@ -290,11 +290,11 @@ static void rechtskurve(int width, ref int leftEdge, ref int rightEdge, ref char
     Random zufallsgenerator = new Random();
     //eine zufall zahl wird generiert
     //um die rechte kurve grossere macht
-    int links = zufallsgenerator.Next(3,width - rightEdge);
-    int strassenrand;
+    int rows = zufallsgenerator.Next(3,width - rightEdge);
+    int y;
     // Next(3, width - rightEdge) gives a count from 3 to width - rightEdge - 1, so with rightEdge
     // 27 the road moves 3 to 22 columns right, and the right edge never passes column 49.
-    for (strassenrand = 0; strassenrand < links; strassenrand++){
+    for (y = 0; y < rows; y++){
      
         // Both edges move before the row is written, so row 0 already sits one column to the right
         // and each lower row one column further.
@@ -306,10 +306,10 @@ static void rechtskurve(int width, ref int leftEdge, ref int rightEdge, ref char
             if (a < leftEdge||a > rightEdge){
                       
                 //was man sehen soll
-                scene[strassenrand, a] = '.';//man schreib da eine string weil man in der console das sehen will
+                scene[y, a] = '.';//man schreib da eine string weil man in der console das sehen will
             }else{
                 //hintergrund
-                scene[strassenrand, a] = ' ';
+                scene[y, a] = ' ';
                     }
                 }
 
@@ -324,12 +324,12 @@ static void linkskurve(int width, ref int leftEdge, ref int rightEdge, ref char[
     Random zufallsgenerator = new Random();
     // Picks a count from 3 to leftEdge - 1; with leftEdge 19 that is 3 to 18, so the left edge
     // ends at column 1 or more.
-    int rechts = zufallsgenerator.Next(3,leftEdge);
-    int link;
-    for (link = 0; link < rechts; link++){
+    int rows = zufallsgenerator.Next(3,leftEdge);
+    int y;
+    for (y = 0; y < rows; y++){
      
        
-       // Row link is written with the edges shifted link + 1 columns left, so the road slants
+       // Row y is written with the edges shifted y + 1 columns left, so the road slants
        // leftward down the top rows until rechtskurve overwrites them from row 0.
        leftEdge = leftEdge - 1;
         rightEdge = rightEdge - 1;
@@ -339,10 +339,10 @@ static void linkskurve(int width, ref int leftEdge, ref int rightEdge, ref char[
             if (a < leftEdge||a > rightEdge){
                       
                 //what man sehen muss
-                scene[link, a] = '.';//man schreib da eine string weil man in der console das sehen will
+                scene[y, a] = '.';//man schreib da eine string weil man in der console das sehen will
             }else{
                 //hintergrund
-                scene[link, a] = ' ';
+                scene[y, a] = ' ';
                     }
                 }
 
@@ -430,7 +430,7 @@ static void removePlayerprevious( int carPosition,int height, int carVelocity)
 //---------------------------------------------------------------------------------
 
 //Aufgabe: um der Fehlermeldung von Arrayindexoutofboudsexception zu verhindern
-    static void fin(int level,int[] levelBundary){
+    static void checkLevel(int level,int[] levelBundary){
 
         // Throws a plain Exception for a level outside 1 to levelBundary.Length and returns
         // quietly for the others.
