@@ -90,45 +90,43 @@ namespace ConsoleGames.Games2024
             string[] canadaCard = { "wwwwwwwwwwwwwwwwwwww", "wwwwwwwwwwwwwwwwwwww", "wwwwwwrrwwwwrrwwwwww", "wwwwrrrrrwwrrrrrwwww", "wwwwrrrrrrrrrrrrwwww",
                                      "wwwwwwrrrrrrrrwwwwww", "wwwwwwwwrrrrwwwwwwww", "wwwwwwwwwwwwwwwwwwww", "wwwwwwwwwwwwwwwwwwww", "wwwwwwwwwwwwwwwwwwww"};
 
-            string[] FSqueryCard = { "wwwwwbbbbbbbbbbwwwww", "wwbbbyyyyyyyyyybbbww", "wbbyyyyyyyyyyyyyybbw", "bbyyybbyyyyyybbyyybb", "byyyyyyyyyyyyyyyyyyb",
+            string[] SmileCard = { "wwwwwbbbbbbbbbbwwwww", "wwbbbyyyyyyyyyybbbww", "wbbyyyyyyyyyyyyyybbw", "bbyyybbyyyyyybbyyybb", "byyyyyyyyyyyyyyyyyyb",
                                       "bbyyybyyyyyyyybyyybb", "wbbyyybbbbbbbbyyybbw", "wwbbbyyyyyyyyyybbbww", "wwwwwbbbbbbbbbbwwwww", "wwwwwwwwwwwwwwwwwwww"};
 
-            string[] FnarquCard = { "wwwwwbbbbbbbbbbwwwww", "wwbbbyyyyyyyyyybbbww", "wbbyyyyyyyyyyyyyybbw", "bbyyybbyyyyyybbyyybb", "byyyyyyyyyyyyyyyyyyb",
+            string[] FrownCard = { "wwwwwbbbbbbbbbbwwwww", "wwbbbyyyyyyyyyybbbww", "wbbyyyyyyyyyyyyyybbw", "bbyyybbyyyyyybbyyybb", "byyyyyyyyyyyyyyyyyyb",
                                      "bbyyyybbbbbbbbyyyybb", "wbbyybyyyyyyyybyybbw", "wwbbyyyyyyyyyyyybbww", "wwwwwbbbbbbbbbbwwwww", "wwwwwwwwwwwwwwwwwwww"};
 
-            string[] FnarqabCard = { "wwwwwbbbbbbbbbbwwwww", "wwbbbyyyyyyyyyybbbww", "wbbybbbbyyyybbbbybbw", "bbybbrrbbyybbrrbbybb", "byyybbbbyyyybbbbyyyb",
+            string[] GlassesCard = { "wwwwwbbbbbbbbbbwwwww", "wwbbbyyyyyyyyyybbbww", "wbbybbbbyyyybbbbybbw", "bbybbrrbbyybbrrbbybb", "byyybbbbyyyybbbbyyyb",
                                       "bbyyyyyyyyyyyyyyyybb", "wbbyyybybybybyyyybbw", "wwbbyyybybybybyybbww", "wwwwbbyyyyyyyybbwwww", "wwwwwwbbbbbbbbwwwwww"};
 
-            string[] FnarqanCard = { "wwwwwbbbbbbbbbbwwwww", "wwbbbyyyyyyyyyybbbww", "wbbyyyyyyyyyyyyyybbw", "bbyyyhhyyyyyyhhyyybb", "byyhhyyhhyyhhyyhhyyb",
+            string[] BlueEyesCard = { "wwwwwbbbbbbbbbbwwwww", "wwbbbyyyyyyyyyybbbww", "wbbyyyyyyyyyyyyyybbw", "bbyyyhhyyyyyyhhyyybb", "byyhhyyhhyyhhyyhhyyb",
                                       "bbyyybyyyyyyyybyyybb", "wbbyyybbbbbbbbyyybbw", "wwbbyyyyyyyyyyyybbww", "wwwwwbbbbbbbbbbwwwww", "wwwwwwwwwwwwwwwwwwww"};
 
-            string[] FnarqaedCard = { "wwwwwbbbbbbbbbbwwwww", "wwbbbyyyyyyyyyybbbww", "wbbyyyyyyyyyyyyyybbw", "bbyyybbyyyyyybbyyybb", "byyyyyyyyyyyyyyyyyyb",
+            string[] StraightFaceCard = { "wwwwwbbbbbbbbbbwwwww", "wwbbbyyyyyyyyyybbbww", "wbbyyyyyyyyyyyyyybbw", "bbyyybbyyyyyybbyyybb", "byyyyyyyyyyyyyyyyyyb",
                                        "bbyyyyyyyyyyyyyyyybb", "wbbyyybbbbbbbbyyybbw", "wwbbbyyyyyyyyyybbbww", "wwwwwbbbbbbbbbbwwwww", "wwwwwwwwwwwwwwwwwwww"};
 
-            string[] FnarqadCard = { "wwwwwbbbbbbbbbbwwwww", "wwbbbyyyyyyyyyybbbww", "wbbyybybyyyybybyybbw", "bbyyyybyyyyyybyyyybb", "byyyybybyyyybybyyyyb",
+            string[] TongueCard = { "wwwwwbbbbbbbbbbwwwww", "wwbbbyyyyyyyyyybbbww", "wbbyybybyyyybybyybbw", "bbyyyybyyyyyybyyyybb", "byyyybybyyyybybyyyyb",
                                       "bbyyyyyyyyyyyyyyyybb", "wbbyyybbbbrrbbyyybbw", "wwbbbyyyyyrryyybbbww", "wwwwwbbbbbbbbbbwwwww", "wwwwwwwwwwwwwwwwwwww"};
 
-            string[] FzSquareCard = { "hhhhhhhhhbbhhhhhhhhh", "hhhhhhhhbwwbhhhhhhhh", "hhhhhhhbwwwwbhhhhhhh", "hhhhhhbwwwwwwbhhhhhh", "hhhhhbwwwwwwwwbhhhhh",
+            string[] HouseCard = { "hhhhhhhhhbbhhhhhhhhh", "hhhhhhhhbwwbhhhhhhhh", "hhhhhhhbwwwwbhhhhhhh", "hhhhhhbwwwwwwbhhhhhh", "hhhhhbwwwwwwwwbhhhhh",
                                        "hhhhhbbbbbbbbbbhhhhh", "hhhhhbbbbbbbbbbhhhhh", "kkkkkbbbbbbbbbbkkkkk", "kkkkkbbbbbbbbbbkkkkk", "kkkkkkkkkkkkkkkkkkkk"};
 
-            string[] HighSquareCard = { "wwwwwwwwwwwwwwwwwwww", "wwwbbwwwbbwwwbbwwwww", "wwbwbwwbwbwwbwbwwwww", "wbbwbbbbwbbbbwbbbwww", "wbbwwwwwwwwwwwwbbwww",
+            string[] CrownCard = { "wwwwwwwwwwwwwwwwwwww", "wwwbbwwwbbwwwbbwwwww", "wwbwbwwbwbwwbwbwwwww", "wbbwbbbbwbbbbwbbbwww", "wbbwwwwwwwwwwwwbbwww",
                                          "wbbwwwwwwwwwwwwbbwww", "wbbwwwwwwwwwwwwbbwww", "wbbwwwwwwwwwwwwbbwww", "wbbbbbbbbbbbbbbbbwww", "wwwwwwwwwwwwwwwwwwww"};
 
             string[] CoveredCard = { "whwhwhwhwhwhwhwhwhwh", "hwhwhwhwhwhwhwhwhwhw", "whwhwhwhwhwhwhwhwhwh", "hwhwhwhwhwhwhwhwhwhw", "whwhwhwhwhwhwhwhwhwh",
                                       "hwhwhwhwhwhwhwhwhwhw", "whwhwhwhwhwhwhwhwhwh", "hwhwhwhwhwhwhwhwhwhw", "whwhwhwhwhwhwhwhwhwh", "hwhwhwhwhwhwhwhwhwhw"};
             
             string[][] levelcards={
-                BackOfCard, HatCard, flagpolishCard, flagDanishCard, swissCard, switzerlandCard, swedenCard, cameroonCard, lebanonCard, canadaCard, FSqueryCard, FnarquCard, FnarqabCard, FnarqanCard, FnarqaedCard,
-                FnarqadCard, FzSquareCard, HighSquareCard
+                BackOfCard, HatCard, flagpolishCard, flagDanishCard, swissCard, switzerlandCard, swedenCard, cameroonCard, lebanonCard, canadaCard, SmileCard, FrownCard, GlassesCard, BlueEyesCard, StraightFaceCard,
+                TongueCard, HouseCard, CrownCard
             };
 
 
-            var cardpositions = randomPositions(level);
-            int[,] cardPositions = cardpositions.Item1;
-            int size = cardpositions.Item2;
-            string[][] firstlevelcards2 = new string[size * size][];
-            Array.Fill(firstlevelcards2, CoveredCard);
-            UpgradedView(posx, posy, "accept", size, cardPositions, ref firstlevelcards2, ref levelcards, success);
+            (int[,] cardPositions, int size) = randomPositions(level);
+            string[][] shownCards = new string[size * size][];
+            Array.Fill(shownCards, CoveredCard);
+            UpgradedView(posx, posy, "accept", size, cardPositions, ref shownCards, ref levelcards, success);
 
 
             while (true)
@@ -137,7 +135,7 @@ namespace ConsoleGames.Games2024
                 {
                     // input
                     string action = playerinput(ref posx, ref posy,size);
-                    UpgradedView(posx, posy, action, size, cardPositions, ref firstlevelcards2, ref levelcards, success);
+                    UpgradedView(posx, posy, action, size, cardPositions, ref shownCards, ref levelcards, success);
                     if (action == "e")
                     {
                         firstcounter++;
@@ -156,7 +154,7 @@ namespace ConsoleGames.Games2024
                 firstcounter = 0;
 
                 // check for success
-                CheckforSuccess(cardPositions, posx, posy, firstposx, firstposy, ref firstlevelcards2, levelcards, size, ref success);
+                CheckforSuccess(cardPositions, posx, posy, firstposx, firstposy, ref shownCards, levelcards, size, ref success);
 
                 // show both cards of a mismatch until a key is pressed
                 if (!success)
@@ -167,10 +165,10 @@ namespace ConsoleGames.Games2024
 
                 // view again
 
-                UpgradedView(posx, posy, "accept", size, cardPositions, ref firstlevelcards2, ref levelcards , success);
+                UpgradedView(posx, posy, "accept", size, cardPositions, ref shownCards, ref levelcards , success);
 
                 // check for win
-                if (CheckforWin(firstlevelcards2, size, levelcards, cardPositions))
+                if (CheckforWin(shownCards, size, levelcards, cardPositions))
                 {
 
                     break;
@@ -376,9 +374,9 @@ namespace ConsoleGames.Games2024
             { "k", ConsoleColor.Gray }
         };
 
-            int verticalCounter = counterx * 24;
-            int horizontalCounter = countery * 12;
-            Console.SetCursorPosition(verticalCounter, horizontalCounter);
+            int horizontalCounter = counterx * 24;
+            int verticalCounter = countery * 12;
+            Console.SetCursorPosition(horizontalCounter, verticalCounter);
 
             foreach (string row in card)
             {
@@ -392,8 +390,8 @@ namespace ConsoleGames.Games2024
                         Console.ResetColor();
                     }
                 }
-                horizontalCounter++;
-                Console.SetCursorPosition(verticalCounter, horizontalCounter);
+                verticalCounter++;
+                Console.SetCursorPosition(horizontalCounter, verticalCounter);
             }
         }
 
