@@ -431,16 +431,13 @@ namespace ConsoleGames.Games2023
 
         private void CheckforSuccess(int[,] cardpositions, int PlayerPositionX, int PlayerPositionY, int FirstPlayerPositionX, int FirstPlayerPositionY, ref string[][] cards, string[][] firstcards, int size, ref bool success)
         {
-            int tempY = PlayerPositionY;
-            int tempY_copy = FirstPlayerPositionY;
-
-            if ((PlayerPositionX != FirstPlayerPositionX || tempY != tempY_copy)
-                && firstcards[cardpositions[PlayerPositionX, tempY]] == firstcards[cardpositions[FirstPlayerPositionX, tempY_copy]])
+            if ((PlayerPositionX != FirstPlayerPositionX || PlayerPositionY != FirstPlayerPositionY)
+                && firstcards[cardpositions[PlayerPositionX, PlayerPositionY]] == firstcards[cardpositions[FirstPlayerPositionX, FirstPlayerPositionY]])
             {
                 Console.WriteLine("jaja");
                 success = true;
-                cards[PlayerPositionX + tempY * size] = firstcards[cardpositions[PlayerPositionX, tempY]];
-                cards[FirstPlayerPositionX + tempY_copy * size] = firstcards[cardpositions[FirstPlayerPositionX, tempY_copy]];
+                cards[PlayerPositionX + PlayerPositionY * size] = firstcards[cardpositions[PlayerPositionX, PlayerPositionY]];
+                cards[FirstPlayerPositionX + FirstPlayerPositionY * size] = firstcards[cardpositions[FirstPlayerPositionX, FirstPlayerPositionY]];
             }
             else
             {
@@ -462,11 +459,9 @@ namespace ConsoleGames.Games2023
 
         private void UpgradedView(int PlayerPositionX, int PlayerPositionY, string action, int size, int[,] cardpositions, ref string[][] cards, ref string[][] firstcards, bool success)
         {
-            int tempY = PlayerPositionY;
-            int counterx = 0;
             int countery = 0;
 
-            string[] copy = cards[PlayerPositionX + tempY * size];
+            string[] copy = cards[PlayerPositionX + PlayerPositionY * size];
             string[] temp = new string[copy.Length];
 
             Array.Copy(copy, temp, copy.Length);
@@ -474,11 +469,11 @@ namespace ConsoleGames.Games2023
             temp[0] = "rrrrrrrrrrrrrrrrrrrr";
             temp[9] = "rrrrrrrrrrrrrrrrrrrr";
 
-            cards[PlayerPositionX + tempY * size] = temp;
+            cards[PlayerPositionX + PlayerPositionY * size] = temp;
 
             if (action == "e")
             {
-                cards[PlayerPositionX + tempY * size] = firstcards[cardpositions[PlayerPositionX, tempY]];
+                cards[PlayerPositionX + PlayerPositionY * size] = firstcards[cardpositions[PlayerPositionX, PlayerPositionY]];
             }
 
             for (int z = 0; z < size; z++)
@@ -490,7 +485,7 @@ namespace ConsoleGames.Games2023
                 }
             }
 
-            cards[PlayerPositionX + tempY * size] = copy;
+            cards[PlayerPositionX + PlayerPositionY * size] = copy;
         }
         private void paint(string[] card, int counterx, int countery)
         {

@@ -275,18 +275,14 @@ namespace ConsoleGames.Games2023Org
         /// <param name="success"></param>
         private void CheckforSuccess(int PlayerPositionX, int PlayerPositionY, int FirstPlayerPositionX, int FirstPlayerPositionY, ref string[][] cards, string[][] firstcards, int size, ref bool success)
         {
-            //Gorund Pos
-            int PlayerPosY = PlayerPositionY;
-            int FirstPlayPosY = FirstPlayerPositionY;
-
             //If two different cards are the same then change success
-            if ((PlayerPositionX != FirstPlayerPositionX || PlayerPosY != FirstPlayPosY)
-                && firstcards[PlayerPositionX + PlayerPosY * size] == firstcards[FirstPlayerPositionX + FirstPlayPosY * size])
+            if ((PlayerPositionX != FirstPlayerPositionX || PlayerPositionY != FirstPlayerPositionY)
+                && firstcards[PlayerPositionX + PlayerPositionY * size] == firstcards[FirstPlayerPositionX + FirstPlayerPositionY * size])
             {
                 Console.WriteLine("jaja");
                 success = true;
-                cards[PlayerPositionX + PlayerPosY * size] = firstcards[PlayerPositionX + PlayerPosY * size];
-                cards[FirstPlayerPositionX + FirstPlayPosY * size] = firstcards[FirstPlayerPositionX + FirstPlayPosY * size];
+                cards[PlayerPositionX + PlayerPositionY * size] = firstcards[PlayerPositionX + PlayerPositionY * size];
+                cards[FirstPlayerPositionX + FirstPlayerPositionY * size] = firstcards[FirstPlayerPositionX + FirstPlayerPositionY * size];
             }
             else
             {
@@ -319,26 +315,22 @@ namespace ConsoleGames.Games2023Org
         /// <param name="success">Success of turnaround</param>
         private void UpgradedView (int PlayerPositionX, int PlayerPositionY, string action, int size, int[,] cardpositions, ref string[][] cards, ref string[][] firstcards, bool success)
         {
-            //Ground positions
-            int PlayerPosY = PlayerPositionY;
-
             //Counter
             int countery = 0;
-            int counterx = 0;
 
             //Shows marked position
-            string[] temp = cards[PlayerPositionX + PlayerPosY * size];
+            string[] temp = cards[PlayerPositionX + PlayerPositionY * size];
             string[] markingPos = new string[temp.Length];
             Array.Copy(temp, markingPos, temp.Length);//Copy string[]
             //Setting markers
             markingPos[0] = "rrrrrrrrrrrrrrrrrrrr";
             markingPos[9] = "rrrrrrrrrrrrrrrrrrrr";
-            cards[PlayerPositionX + PlayerPosY * size] = markingPos;
+            cards[PlayerPositionX + PlayerPositionY * size] = markingPos;
 
             //Mixes view with mark when on or off
             if(action == "e")
             {
-                cards[PlayerPositionX + PlayerPosY * size] = firstcards[PlayerPositionX + PlayerPosY * size];
+                cards[PlayerPositionX + PlayerPositionY * size] = firstcards[PlayerPositionX + PlayerPositionY * size];
             }
 
             //To print out all cards
@@ -351,7 +343,7 @@ namespace ConsoleGames.Games2023Org
                 }
             }
             //Sets back the marked card
-            cards[PlayerPositionX + PlayerPosY * size] = temp;
+            cards[PlayerPositionX + PlayerPositionY * size] = temp;
         }
         /// <summary>
         /// Paints character and Colors the in the cardstring
