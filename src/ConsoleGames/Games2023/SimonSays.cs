@@ -23,9 +23,9 @@ namespace ConsoleGames.Games2023
 
         public override Score Play(int level = 1)
         {
-            Score player = new Score { LevelCompleted = false };
+            Score playerScore = new Score { LevelCompleted = false };
             List<int> solution = new();
-            int theAmountOfTheSameColour = 0; int shownColours = 0; int theMaxColours = 0; int theColoursToReach = 0; int livesLeft = 3; int points = 0; int theAmountOfTheCurrentColour = 3; int randomSquare = 0; int randomFalseSquare = 0;
+            int theAmountOfTheSameColour = 0; int shownColours = 0; int theMaxColours = 0; int theColoursToReach = 0; int livesLeft = 3; int points = 0; int livesAtRoundStart = 3; int randomSquare = 0; int randomFalseSquare = 0;
             List<int> PlayersSolution = new();
 
             if (level == 1)
@@ -60,22 +60,22 @@ namespace ConsoleGames.Games2023
                 InputTime(ref theMaxColours, PlayersSolution);
                 CheckInputs(solution, PlayersSolution, ref livesLeft, ref theMaxColours, ref theColoursToReach);
 
-                if (theAmountOfTheCurrentColour == livesLeft && !(theMaxColours > theColoursToReach))
+                if (livesAtRoundStart == livesLeft && !(theMaxColours > theColoursToReach))
                 {
                     Thread.Sleep(3000);
                     shownColours = 0; PlayersSolution.Clear(); solution.Clear();
                     points++;
                 }
-                else if(livesLeft != 0 && theMaxColours >= theColoursToReach && livesLeft == theAmountOfTheCurrentColour)
+                else if(livesLeft != 0 && theMaxColours >= theColoursToReach && livesLeft == livesAtRoundStart)
                 {
                     Thread.Sleep(3000);
-                    points++; player.LevelCompleted = true;
+                    points++; playerScore.LevelCompleted = true;
                     break;
                 }
-                else if(livesLeft != 0 && livesLeft != 3 && !(livesLeft == theAmountOfTheCurrentColour))
+                else if(livesLeft != 0 && livesLeft != 3 && !(livesLeft == livesAtRoundStart))
                 {
                     Thread.Sleep(3000);
-                    theAmountOfTheCurrentColour--;
+                    livesAtRoundStart--;
                     shownColours = 0; PlayersSolution.Clear(); solution.Clear();
                 }
                 else
@@ -86,9 +86,9 @@ namespace ConsoleGames.Games2023
 
             }
 
-            player.Level = level;
-            player.Points = points;
-            return player;
+            playerScore.Level = level;
+            playerScore.Points = points;
+            return playerScore;
            
         }
 
@@ -164,8 +164,8 @@ namespace ConsoleGames.Games2023
         private int RandomColour(ref int randomSquare, ref int theDifferentColour, ref int randomFalseSquare)
         {
             randomSquare = 0; randomFalseSquare = 0; Random random = new Random();
-            int random2 = random.Next(1, 100);
-            if (random2 > theDifferentColour)
+            int roll = random.Next(1, 100);
+            if (roll > theDifferentColour)
             {
                 randomSquare = random.Next(1, 10);
                 if (randomSquare == 1)
@@ -423,8 +423,8 @@ namespace ConsoleGames.Games2023
             {
                 try
                 {
-                    int test = Convert.ToInt32(Console.ReadLine());
-                    PlayersInput.Add(test);
+                    int number = Convert.ToInt32(Console.ReadLine());
+                    PlayersInput.Add(number);
                 }
                 catch (Exception)
                 {

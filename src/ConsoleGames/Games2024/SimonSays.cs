@@ -57,7 +57,7 @@ namespace ConsoleGames.Games2024
             int randomFalseSquare = 0;
             int randomSquare = 0;
             int score = 0;
-            int theMaxLength = 3;
+            int livesAtRoundStart = 3;
             int theSolutionAmount = 0;
 
 
@@ -102,7 +102,7 @@ namespace ConsoleGames.Games2024
                 InputTime(ref howManyTimes, playerInput);
                 CheckInputs(solution, playerInput, ref livesLeft, ref howManyTimes, ref max);
 
-                if (theMaxLength == livesLeft && howManyTimes <= max)
+                if (livesAtRoundStart == livesLeft && howManyTimes <= max)
                 {
                     System.Threading.Thread.Sleep(3000);
                     theSolutionAmount = 0;
@@ -111,17 +111,17 @@ namespace ConsoleGames.Games2024
                     score++;
 
                 }
-                else if (livesLeft != 0 && (howManyTimes >= max && livesLeft == theMaxLength))
+                else if (livesLeft != 0 && (howManyTimes >= max && livesLeft == livesAtRoundStart))
                 {
                     System.Threading.Thread.Sleep(3000);
                     score++;
                     playerScores.LevelCompleted = true;
                     break;
                 }
-                else if (livesLeft != 0 && livesLeft != 3 && (livesLeft != theMaxLength))
+                else if (livesLeft != 0 && livesLeft != 3 && (livesLeft != livesAtRoundStart))
                 {
                     System.Threading.Thread.Sleep(3000);
-                    theMaxLength--;
+                    livesAtRoundStart--;
                     theSolutionAmount = 0;
                     playerInput.Clear();
                     solution.Clear();
@@ -146,66 +146,66 @@ namespace ConsoleGames.Games2024
 
 
             Console.Clear();
-            int rows = 10;
-            int columns = 6;
-            int rowscolum = rows * 3;
-            int columsrow = columns * 3;
+            int maxX = 10;
+            int maxY = 6;
+            int allMaxX = maxX * 3;
+            int allMaxY = maxY * 3;
 
 
 
 
-            for (int i = 0; i < rowscolum; i++)
+            for (int i = 0; i < allMaxX; i++)
             {
                 Console.SetCursorPosition(i, 0);
                 Console.BackgroundColor = ConsoleColor.White;
                 Console.ForegroundColor = ConsoleColor.White;
                 Console.Write("-");
             }
-            for (int i = 0; i < rowscolum; i++)
+            for (int i = 0; i < allMaxX; i++)
             {
-                Console.SetCursorPosition(i, columns);
+                Console.SetCursorPosition(i, maxY);
                 Console.BackgroundColor = ConsoleColor.White;
                 Console.ForegroundColor = ConsoleColor.White;
                 Console.Write("-");
             }
-            for (int i = 0; i < rowscolum; i++)
+            for (int i = 0; i < allMaxX; i++)
             {
-                Console.SetCursorPosition(i, 2 * columns);
+                Console.SetCursorPosition(i, 2 * maxY);
                 Console.BackgroundColor = ConsoleColor.White;
                 Console.ForegroundColor = ConsoleColor.White;
                 Console.Write("-");
             }
-            for (int i = 0; i < rowscolum; i++)
+            for (int i = 0; i < allMaxX; i++)
             {
-                Console.SetCursorPosition(i, 3 * columns);
+                Console.SetCursorPosition(i, 3 * maxY);
                 Console.BackgroundColor = ConsoleColor.White;
                 Console.ForegroundColor = ConsoleColor.White;
                 Console.Write("-");
             }
-            for (int k = 0; k < columsrow; k++)
+            for (int k = 0; k < allMaxY; k++)
             {
                 Console.SetCursorPosition(0, k);
                 Console.BackgroundColor = ConsoleColor.White;
                 Console.ForegroundColor = ConsoleColor.White;
                 Console.Write("-");
             }
-            for (int k = 0; k < columsrow; k++)
+            for (int k = 0; k < allMaxY; k++)
             {
-                Console.SetCursorPosition(rows, k);
+                Console.SetCursorPosition(maxX, k);
                 Console.BackgroundColor = ConsoleColor.White;
                 Console.ForegroundColor = ConsoleColor.White;
                 Console.Write("-");
             }
-            for (int k = 0; k < columsrow; k++)
+            for (int k = 0; k < allMaxY; k++)
             {
-                Console.SetCursorPosition(rows * 2, k);
+                Console.SetCursorPosition(maxX * 2, k);
                 Console.BackgroundColor = ConsoleColor.White;
                 Console.ForegroundColor = ConsoleColor.White;
                 Console.Write("-");
             }
-            for (int i = 0; i < columsrow + 1; i++)
+            for (int i = 0; i < allMaxY + 1; i++)
             {
-                Console.SetCursorPosition(rows * 3, i);
+                Console.SetCursorPosition(maxX * 3, i);
                 Console.BackgroundColor = ConsoleColor.White;
                 Console.ForegroundColor = ConsoleColor.White;
                 Console.Write("-");
@@ -222,8 +222,8 @@ namespace ConsoleGames.Games2024
 
             Random rand = new Random();
 
-            int newRandomNumberMachine = rand.Next(1, 100);
-            if (newRandomNumberMachine > theDifferentColour)
+            int roll = rand.Next(1, 100);
+            if (roll > theDifferentColour)
             {
                 randomSquare = rand.Next(1, 10);
                 if (randomSquare == 1)
@@ -318,8 +318,8 @@ namespace ConsoleGames.Games2024
             Console.SetCursorPosition(0, 20);
             Console.WriteLine("Repeat the Order of the Colour Red!");
 
-            int richtigeAntworten = 0;
-            while (richtigeAntworten < theAmountOfColours)
+            int numbersEntered = 0;
+            while (numbersEntered < theAmountOfColours)
             {
                 try
                 {
@@ -333,11 +333,11 @@ namespace ConsoleGames.Games2024
                     Map();
                     Console.SetCursorPosition(0, 20);
                     Console.WriteLine("Invalid Input");
-                    richtigeAntworten = -1;
+                    numbersEntered = -1;
                     PlayersInput.Clear();
                 }
 
-                richtigeAntworten++;
+                numbersEntered++;
             }
 
 
@@ -422,16 +422,16 @@ namespace ConsoleGames.Games2024
             }
 
         }
-        private void ColorMachine3000(int value0, int value1, int value2, int value3, ConsoleColor value4)
+        private void ColorMachine3000(int top, int bottom, int left, int right, ConsoleColor colour)
         {
 
-            for (int i = value0; i < value1; i++)
+            for (int i = top; i < bottom; i++)
             {
-                for (int j = value2; j < value3; j++)
+                for (int j = left; j < right; j++)
                 {
                     Console.SetCursorPosition(j, i);
-                    Console.BackgroundColor = value4;
-                    Console.ForegroundColor = value4;
+                    Console.BackgroundColor = colour;
+                    Console.ForegroundColor = colour;
                     Console.Write("-");
                 }
 
