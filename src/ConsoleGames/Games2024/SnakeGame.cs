@@ -83,7 +83,6 @@ namespace ConsoleGames.Games2024
                 List<int[]> objects;
                 List<int[]> obstacles;
                 int snakeSpeed;
-                int temporarySpeed;
 
                 snakepos = new List<int[]>() 
                 {
@@ -101,7 +100,6 @@ namespace ConsoleGames.Games2024
                 Display(snakepos, objects, obstacles);
 
                 snakeSpeed = 100 -(level * 10);
-                temporarySpeed = snakeSpeed;
 
                 for (; ;)
                 {
@@ -123,8 +121,7 @@ namespace ConsoleGames.Games2024
 
                     if (objects.Count == 0)
                     {
-                        List<int[]> moreApples = GenerateApples(1, playground);
-						objects.AddRange(moreApples);
+						objects.AddRange(GenerateApples(1, playground));
 						collectedApples++;
                         DisplayScore(scoreValue);
 
@@ -155,7 +152,7 @@ namespace ConsoleGames.Games2024
                     DisplayScore(scoreValue);
                     Display(snakepos, objects, obstacles);
 
-                    System.Threading.Thread.Sleep(temporarySpeed);		
+                    System.Threading.Thread.Sleep(snakeSpeed);		
                 }
                 if (ghostHit)
 				{
@@ -269,8 +266,8 @@ namespace ConsoleGames.Games2024
 
         private void Display(List<int[]> snakepos, List<int[]> objects, List<int[]> obstacles)
         {
-            int origRow = Console.CursorLeft;
-            int origCol = Console.CursorTop;
+            int origLeft = Console.CursorLeft;
+            int origTop = Console.CursorTop;
             ConsoleColor origBgColor = Console.BackgroundColor;
 
             // Schlange zeichnen
@@ -305,7 +302,7 @@ namespace ConsoleGames.Games2024
 
             // Cursor-Position und Farben zurücksetzen
             Console.BackgroundColor = origBgColor;
-            Console.SetCursorPosition(origRow, origCol);
+            Console.SetCursorPosition(origLeft, origTop);
         }
 
         private void DrawMap()
