@@ -194,11 +194,11 @@ public class AsteroidsOOPSCA : Game
         return gameState;
     }
 
-    private State SpawnAsteroid(State gameState, int pSpan, int[] dim)
+    private State SpawnAsteroid(State gameState, int spawnProbability, int[] dim)
     {
         Random random = new Random();
         int roll = random.Next(1, 101);
-        if (roll < pSpan)
+        if (roll < spawnProbability)
         {
             // The upper bound of Next is exclusive, so the column is 0 to 4. The new asteroid sits
             // in row 0, added after cleanup, and first moves on the next tick.
@@ -388,11 +388,11 @@ public class AsteroidsJALVOLIA : Game
         return asteroids;
     }
 
-    private List<int[]> SpawnAsteroid(List<int[]> asteroids, int pSpan, int[] dim)
+    private List<int[]> SpawnAsteroid(List<int[]> asteroids, int spawnProbability, int[] dim)
     {
         Random random = new Random();
         int roll = random.Next(1, 101);
-        if (roll < pSpan)
+        if (roll < spawnProbability)
         {
             int column = random.Next(0, dim[1]);
             asteroids.Add(new int[] { 0, column });

@@ -122,9 +122,7 @@ namespace ConsoleGames.Games
 				worte[zahl1 - 1] = buchstabe2;
 				worte[zahl2 - 1] = buchstabe1;
 
-				string wortw = new string(worte);
-
-				return wortw;
+				return new string(worte);
 		}
 		/// <summary>
 		/// Sorts the letters by a random true/false key. OrderBy is stable, so letters keyed false
@@ -192,7 +190,6 @@ namespace ConsoleGames.Games
 			int zahl = 0;
 			for(int i = 1; i < here.Length; i ++)
             {
-				int length = here.Length;
                 if (here[i] == ThisChar)
                 {
 					zahl++;

@@ -5,7 +5,7 @@
  * ball's cell before and after the latest step, and counter0, counter1, firedx, firedy and
  * buffervector track progress through the current vector. The ChangeVecIfBallHit methods flip the
  * vector's signs on a bounce. CalcBuffervector then picks its branch from those signs through
- * PossibleVectors and moves the ball by at most one cell per call in x, y or both.
+ * VectorQuadrant and moves the ball by at most one cell per call in x, y or both.
  */
 using System;
 namespace ConsoleGames.Games
@@ -89,7 +89,7 @@ namespace ConsoleGames.Games
         /// non-negative, and because the four tests cover every sign pair, the final return 0 is
         /// never reached.
         /// </summary>
-        private static int PossibleVectors() //evauluate vector direction for the next entry in CalBuffervector
+        private static int VectorQuadrant() //evauluate vector direction for the next entry in CalBuffervector
         {
             
             if (vector[0] >= 0 && vector[1] >=  0) // buffer makes values up 
@@ -124,16 +124,16 @@ namespace ConsoleGames.Games
             
             // Set to 1 when a step fires in this call, which blocks the fallback counter
             // increments below.
-            int fwe = 0;
-            switch (MoveBall.PossibleVectors())
+            int stepFired = 0;
+            switch (MoveBall.VectorQuadrant())
             {
                 case 1:
                     // Once counter0 + counter1 exceeds LenghtVector + 2 (10 for the starting
                     // vector), the else branch restarts the run instead of stepping.
                     if (!(counter0 + counter1 > (LenghtVector + 2)))
                     {
-                        decimal dd = counter0 / (decimal)LenghtVector * (decimal)vector[0];
-                        decimal ee = counter1 / (decimal)LenghtVector * (decimal)vector[1];
+                        decimal dd = counter0 / (decimal)LenghtVector * vector[0];
+                        decimal ee = counter1 / (decimal)LenghtVector * vector[1];
 
                         // A diagonal step needs both thresholds strictly passed and both axes
                         // short of their vector component. The x-only and y-only branches below
@@ -157,7 +157,7 @@ namespace ConsoleGames.Games
 
                             counter0++;
                             counter1++;
-                            fwe = 1;
+                            stepFired = 1;
 
                         }
                         else if (buffervector[0] != vector[0] && (dd >= firedx))
@@ -172,7 +172,7 @@ namespace ConsoleGames.Games
 
 
                             counter0++;
-                            fwe = 1;
+                            stepFired = 1;
 
                         }
                         else if (buffervector[1] != vector[1] && ee >= firedy)
@@ -189,7 +189,7 @@ namespace ConsoleGames.Games
 
 
                             counter1++;
-                            fwe = 1;
+                            stepFired = 1;
 
                         }
 
@@ -197,7 +197,7 @@ namespace ConsoleGames.Games
                         // advances its counter so that a later call reaches it. Trace with (4,4):
                         // after an x step and then a y step, both counters are 2 and dd = ee =
                         // 1.0, which is below firedx = firedy = 1.5, so both counters rise to 3.
-                        if (dd < firedx && fwe == 0)
+                        if (dd < firedx && stepFired == 0)
                         {
 
 
@@ -206,7 +206,7 @@ namespace ConsoleGames.Games
 
 
                         }
-                        if (ee < firedy && fwe == 0)
+                        if (ee < firedy && stepFired == 0)
                         {
 
 
@@ -234,8 +234,8 @@ namespace ConsoleGames.Games
                 case 2:
                     if (!(counter0 + counter1 > (Math.Abs(LenghtVector) + 2)))
                     {
-                        decimal dd = counter0 / (decimal)LenghtVector * (decimal)vector[0]; // widht par // 
-                        decimal ee = counter1 / (decimal)LenghtVector * (decimal)vector[1]; // hight par // 
+                        decimal dd = counter0 / (decimal)LenghtVector * vector[0]; // widht par // 
+                        decimal ee = counter1 / (decimal)LenghtVector * vector[1]; // hight par // 
                         if (ee > 0)
                         {
                             ee = decimal.Negate(ee);
@@ -261,7 +261,7 @@ namespace ConsoleGames.Games
                             firedy = firedy - 1M;
                             counter0++;
                             counter1++;
-                            fwe = 1;
+                            stepFired = 1;
                            
 
                         }
@@ -277,7 +277,7 @@ namespace ConsoleGames.Games
 
 
                             counter0++;
-                            fwe = 1;
+                            stepFired = 1;
                             
 
                         }
@@ -296,10 +296,10 @@ namespace ConsoleGames.Games
 
 
                             counter1++;
-                            fwe = 1;
+                            stepFired = 1;
                             
                         }
-                        if (dd < firedx && fwe == 0)
+                        if (dd < firedx && stepFired == 0)
                         {
 
 
@@ -310,7 +310,7 @@ namespace ConsoleGames.Games
                         }
                         // With negative values, ee > firedy means y progress has not yet reached
                         // its threshold.
-                        if (ee > firedy && fwe == 0)
+                        if (ee > firedy && stepFired == 0)
                         {
 
 
@@ -339,8 +339,8 @@ namespace ConsoleGames.Games
                 case 3:
                     if (!(counter0 + counter1 > (Math.Abs(LenghtVector) + 2)))
                     {
-                        decimal dd = counter0 / (decimal)LenghtVector * (decimal)vector[0]; // widht par // 
-                        decimal ee = counter1 / (decimal)LenghtVector * (decimal)vector[1]; // hight par // 
+                        decimal dd = counter0 / (decimal)LenghtVector * vector[0]; // widht par // 
+                        decimal ee = counter1 / (decimal)LenghtVector * vector[1]; // hight par // 
                         if (dd > 0)
                         {
                             dd = decimal.Negate(dd);
@@ -368,7 +368,7 @@ namespace ConsoleGames.Games
 
                             counter0++;
                             counter1++;
-                            fwe = 1;
+                            stepFired = 1;
 
 
                         }
@@ -384,7 +384,7 @@ namespace ConsoleGames.Games
 
 
                             counter0++;
-                            fwe = 1;
+                            stepFired = 1;
                          
 
                         }
@@ -402,13 +402,13 @@ namespace ConsoleGames.Games
 
 
                             counter1++;
-                            fwe = 1;
+                            stepFired = 1;
                           
 
                         }
                         // With negative values, dd > firedx means x progress has not yet reached
                         // its threshold.
-                        if (dd > firedx && fwe == 0)
+                        if (dd > firedx && stepFired == 0)
                         {
 
 
@@ -417,7 +417,7 @@ namespace ConsoleGames.Games
 
 
                         }
-                        if (ee < firedy && fwe == 0)
+                        if (ee < firedy && stepFired == 0)
                         {
 
 
@@ -447,8 +447,8 @@ namespace ConsoleGames.Games
                 case 4:
                     if (!(counter0 + counter1 > (LenghtVector + 2)))
                     {
-                        decimal dd = counter0 / (decimal)LenghtVector * (decimal)Math.Abs(vector[0]); // widht par // 
-                        decimal ee = counter1 / (decimal)LenghtVector * (decimal)Math.Abs(vector[1]); // hight par // 
+                        decimal dd = counter0 / (decimal)LenghtVector * Math.Abs(vector[0]); // widht par // 
+                        decimal ee = counter1 / (decimal)LenghtVector * Math.Abs(vector[1]); // hight par // 
 
                         dd = decimal.Negate(dd);
                         firedx = decimal.Negate(Math.Abs(firedx));
@@ -470,7 +470,7 @@ namespace ConsoleGames.Games
 
                             counter0++;
                             counter1++;
-                            fwe = 1;
+                            stepFired = 1;
                           
 
                         }
@@ -486,7 +486,7 @@ namespace ConsoleGames.Games
 
 
                             counter0++;
-                            fwe = 1;
+                            stepFired = 1;
                            
 
                         }
@@ -504,11 +504,11 @@ namespace ConsoleGames.Games
 
 
                             counter1++;
-                            fwe = 1;
+                            stepFired = 1;
                           
 
                         }
-                        if (dd > firedx && fwe == 0)
+                        if (dd > firedx && stepFired == 0)
                         {
 
 
@@ -517,7 +517,7 @@ namespace ConsoleGames.Games
 
 
                         }
-                        if (ee > firedy && fwe == 0)
+                        if (ee > firedy && stepFired == 0)
                         {
 
 
