@@ -66,7 +66,7 @@ public class BattleAndLabyrinthTests
         Assert.Equal(new[] { 0, 0, 2, 0, 4, 0, 8, 0, 0, 1, 8, 1, 0, 2, 2, 2, 4, 2, 6, 2, 8, 2 }, walls);
         Assert.Equal(new[] { 6, 0 }, door);
         Assert.Equal(new[] { 4, 1 }, player);
-        Assert.True(Labyrinth.CheckIfPlayerHasWon(door, new[] { 4, 1 }));
-        Assert.False(Labyrinth.CheckIfPlayerHasWon(door, new[] { 6, 0 }));
+        Assert.True(Labyrinth.IsDoorNotReached(door, new[] { 4, 1 }));
+        Assert.False(Labyrinth.IsDoorNotReached(door, new[] { 6, 0 }));
     }
 }

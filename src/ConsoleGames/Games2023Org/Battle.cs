@@ -361,19 +361,19 @@ namespace ConsoleGames.Games2023Org
                           }
                         else if (ChangeAttack == 7 || ChangeAttack == 2)
                         {
-                            int example = random.Next(0, 4);
-                            if(example ==0)
+                            int missMessage = random.Next(0, 4);
+                            if(missMessage ==0)
                             { WriteLine("Bruh, you missed.");
                             }
-                            if (example == 1)
+                            if (missMessage == 1)
                             {
                               WriteLine("I mean, there is no way you actually missed right now.");
                             }
-                            if (example == 2)
+                            if (missMessage == 2)
                             {
                               WriteLine("Hahahahaha, no way. You actually missed.");
                             }
-                            if (example == 3)
+                            if (missMessage == 3)
                             {
                               WriteLine("Guess what? You missed. HAHAHAHA.");
                             }

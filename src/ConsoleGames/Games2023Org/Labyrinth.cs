@@ -92,7 +92,7 @@ namespace ConsoleGames.Games2023Org
 
             Stopwatch Stoppuhr = Stopwatch.StartNew(); // Zeitlauf (von anfangs des Levels bis zum Ende)
 
-            bool PlayerLost=true;
+            bool stillPlaying=true;
             List<int> Türe = new List<int>(); // Doors found
             List<int> player = new List<int>(); // player_Found
             int switcher = 0;
@@ -103,7 +103,7 @@ namespace ConsoleGames.Games2023Org
             Türe = findDoor(Room, Türe);
             player = findPlayer(Room, player);
 
-            while (PlayerLost == true) // selbstsprechend
+            while (stillPlaying == true) // selbstsprechend
             {
                 
 
@@ -114,10 +114,10 @@ namespace ConsoleGames.Games2023Org
                 if (Player_Pos_AND_AlteLetzteKoordinaten.Length == 1)// s.o.
                     break;
 
-                PlayerLost = CheckIfPlayerHasWon(Türe, Player_Pos_AND_AlteLetzteKoordinaten);
+                stillPlaying = IsDoorNotReached(Türe, Player_Pos_AND_AlteLetzteKoordinaten);
                 // s.o
             }
-            if (PlayerLost == false) // Beim abschließen des Levels
+            if (stillPlaying == false) // Beim abschließen des Levels
             {
                 long Seconds = Stoppuhr.ElapsedMilliseconds;
                 Seconds /= 1000;
@@ -217,7 +217,7 @@ namespace ConsoleGames.Games2023Org
             }
             return DoorFound;
         }
-        public static bool CheckIfPlayerHasWon(List<int> DoorFound, int[] playerPos)
+        public static bool IsDoorNotReached(List<int> DoorFound, int[] playerPos)
         {
             int a = DoorFound.Count;
             for (int i = 0; i < a; i += 2)

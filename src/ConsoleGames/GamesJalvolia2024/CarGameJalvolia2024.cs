@@ -119,14 +119,14 @@ namespace ConsoleGames.GamesJalvolia2024
                 {
                     int[] element = GetRandomStreeElement();
                     bool isOk = true;
-                    foreach (int ee in element)
+                    foreach (int offset in element)
                     {
-                        if (street[ny - 1] - streetWidth / 2 + ee <= 0)
+                        if (street[ny - 1] - streetWidth / 2 + offset <= 0)
                         {
                             isOk = false;
                             break;
                         }
-                        if (street[ny - 1] + streetWidth / 2 + ee >= nx - 1)
+                        if (street[ny - 1] + streetWidth / 2 + offset >= nx - 1)
                         {
                             isOk = false;
                             break;
@@ -134,9 +134,9 @@ namespace ConsoleGames.GamesJalvolia2024
                     }
                     if (isOk)
                     {
-                        foreach (int ee in element)
+                        foreach (int offset in element)
                         {
-                            street.Add(street[ny - 1] + ee);
+                            street.Add(street[ny - 1] + offset);
                         }
                         break;
                     }
