@@ -7,19 +7,19 @@ public class Shift
 {
     public static void ShiftGame()
     {
-        double timeZone = (Runtime.shiftTimer.ElapsedMilliseconds / 1000.0) * Runtime.timeFactor + Runtime.timeOverflow;
+        double elapsedTime = (Runtime.shiftTimer.ElapsedMilliseconds / 1000.0) * Runtime.timeFactor + Runtime.timeOverflow;
         Runtime.shiftTimer.Restart();
 
-        double number = (Constants.GAME_SPEED * timeZone);
-        Runtime.timeOverflow = (number - (int)number) * (1 / Constants.GAME_SPEED);
+        double steps = (Constants.GAME_SPEED * elapsedTime);
+        Runtime.timeOverflow = (steps - (int)steps) * (1 / Constants.GAME_SPEED);
 
-        if ((int)Math.Floor(number) >= 1)
+        if ((int)Math.Floor(steps) >= 1)
         {
-            while ((int)Math.Floor(number) > 0)
+            while ((int)Math.Floor(steps) > 0)
             {
                 Background.UpdateBackground();
                 Obstacles.UpdateObstacles();
-                number--;
+                steps--;
             }
         }
 

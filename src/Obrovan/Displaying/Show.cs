@@ -14,9 +14,9 @@ public class Show
                 int value = matrix[row][col];
                 if (value != -1)
                 {
-                    ConsoleColor helper = Show.colors[value];
-                    Console.BackgroundColor = helper;
-                    Console.ForegroundColor = helper;
+                    ConsoleColor color = Show.colors[value];
+                    Console.BackgroundColor = color;
+                    Console.ForegroundColor = color;
                     Console.SetCursorPosition(col * 2, row);
                     Console.WriteLine("WW");
                 }

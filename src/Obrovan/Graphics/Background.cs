@@ -28,12 +28,12 @@ public class Background
 
         for (int i = 0; i < 2; i++)
         {
-            int[] td = new int[Constants.GAME_WIDTH];
+            int[] row = new int[Constants.GAME_WIDTH];
             for (int j = 0; j < Constants.GAME_WIDTH; j++)
             {
-                td[j] = grass_values[j, i];
+                row[j] = grass_values[j, i];
             }
-            Runtime.currentBackgroundMatrix[Constants.GAME_HEIGHT - i - 1] = td;
+            Runtime.currentBackgroundMatrix[Constants.GAME_HEIGHT - i - 1] = row;
         }
     }
 
@@ -55,9 +55,9 @@ public class Background
     {
         Random random = new Random();
 
-        double helper = random.Next(0, 10) / 10.0;
+        double roll = random.Next(0, 10) / 10.0;
 
-        if (helper >= Constants.MAGENTA_CHANCE + Runtime.weight)
+        if (roll >= Constants.MAGENTA_CHANCE + Runtime.weight)
         {
             Runtime.weight = 0;
             return (int)Constants.Colors.DarkMagenta;

@@ -42,11 +42,11 @@ public class Obstacles
 
         for (int i = (Runtime.distanceToNextObstacle - 1); i < Constants.GAME_WIDTH; i++)
         {
-            int[] td = NextColumn();
+            int[] column = NextColumn();
 
             for (int j = 0; j < 5; j++)
             {
-                Runtime.currentObstacleMatrix[j][i] = td[j];
+                Runtime.currentObstacleMatrix[j][i] = column[j];
             }
         }
     }
