@@ -153,7 +153,7 @@ namespace ConsoleGames.Games2023Org
         /// <exception cref="ArgumentException">Thrown for an unknown level</exception>
         private (int[,], int) randomPositions(int level, ref string[][] firstcards)
         {
-            Random helper = new Random();
+            Random random = new Random();
             int size = 0;
             int[] cards;
             int inside = 0;
@@ -185,8 +185,8 @@ namespace ConsoleGames.Games2023Org
             {
                 while (inside < 2)
                 {
-                    int x = helper.Next(0, size);
-                    int y = helper.Next(0, size);
+                    int x = random.Next(0, size);
+                    int y = random.Next(0, size);
                     if (positions[x, y] == 0)
                     {
                         positions[x, y] = cards[i];

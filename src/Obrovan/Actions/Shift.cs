@@ -13,9 +13,9 @@ public class Shift
         double steps = (Constants.GAME_SPEED * elapsedTime);
         Runtime.timeOverflow = (steps - (int)steps) * (1 / Constants.GAME_SPEED);
 
-        if ((int)Math.Floor(steps) >= 1)
+        if (Math.Floor(steps) >= 1)
         {
-            while ((int)Math.Floor(steps) > 0)
+            while (Math.Floor(steps) > 0)
             {
                 Background.UpdateBackground();
                 Obstacles.UpdateObstacles();
